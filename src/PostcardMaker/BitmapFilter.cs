@@ -93,8 +93,15 @@ namespace PostcardMaker
 				}
 				
 			}
-			// Results live only in bmTemp, so bmSrc is left unchanged by this method; the
-			// non-preview path writes the file in the working directory.
+			// Writes the result back into the caller's bitmap, as Water does; the non-preview
+			// path also writes the file in the working directory.
+			for (int y = 0; y < height; y++)
+			{
+				for (int x = 0; x < width; x++)
+				{
+					bmSrc.SetPixel(x, y, bmTemp.GetPixel(x, y));
+				}
+			}
 			if (!preview)
 			{
 				bmTemp.Save("sphere.bmp");
@@ -134,6 +141,7 @@ namespace PostcardMaker
 						++SourcePointer;
 					}
 				}
+				bmSrc.UnlockBits(Source);
 			}
 			return true;
 		}

@@ -93,6 +93,7 @@ namespace PostcardMaker
 	    this.webBrowser1.Url = new System.Uri("http://www.facebook.com/connect/login_success.html#access_token=ACCESS_TOKEN_PLACEHOLDER" +
 			"&expires=4939&code=CODE_PLACEHOLDER", System.UriKind.Absolute);
 	    this.webBrowser1.Visible = false;
+	    this.webBrowser1.Navigated += new System.Windows.Forms.WebBrowserNavigatedEventHandler(this.webBrowser1_Navigated);
 	    // 
 	    // Facebook
 	    // 
@@ -104,6 +105,7 @@ namespace PostcardMaker
 	    this.Controls.Add(this.label1);
 	    this.Controls.Add(this.txtScope);
 	    this.Name = "Facebook";
+	    this.Load += new System.EventHandler(this.Facebook_Load);
 	    this.ResumeLayout(false);
 	    this.PerformLayout();
 	}

@@ -2,6 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Net.Mail;
 using System.Drawing.Drawing2D;
+using System.Collections.Generic;
+using System.IO;
+using Facebook;
 
 
 namespace PostcardMaker
@@ -9,6 +12,7 @@ namespace PostcardMaker
 	public partial class Facebook : Form
 	{
 		private const string PictureMessage = "You can see my photo";
+		private const string AppId = "APP_ID_PLACEHOLDER";
 		public Facebook()
 		{
 			InitializeComponent();
@@ -16,11 +20,17 @@ namespace PostcardMaker
 
 		private void btnLogin_Click(object sender, EventArgs e)
 		{
-			
+			// The return address holds "publish" so that webBrowser1_Navigated takes the token
+			// that Facebook appends after it.
+			webBrowser1.Visible = true;
+			webBrowser1.Navigate("https://www.facebook.com/dialog/oauth?client_id=" + AppId
+				+ "&redirect_uri=" + Uri.EscapeDataString("https://www.facebook.com/connect/login_success.html?publish=1")
+				+ "&response_type=token&scope=" + Uri.EscapeDataString(txtScope.Text));
 		}
 
 		private void Facebook_Load(object sender, System.EventArgs e)
 		{
+			txtMessage.Text = PictureMessage;
 		}
 
 		private void webBrowser1_Navigated(object sender, WebBrowserNavigatedEventArgs e)
@@ -35,6 +45,20 @@ namespace PostcardMaker
 
 		private void ShowSinglePictureMediaShare(string token)
 		{
+			// Posts tmp.jpg, written by the info step, with the message as a photo.
+			FacebookMediaObject picture = new FacebookMediaObject();
+			picture.ContentType = "image/jpeg";
+			picture.FileName = "tmp.jpg";
+			picture.SetValue(File.ReadAllBytes(Path.GetTempPath() + "tmp.jpg"));
+
+			FacebookClient client = new FacebookClient(token);
+			Dictionary<string, object> parameters = new Dictionary<string, object>();
+			parameters["message"] = txtMessage.Text;
+			parameters["source"] = picture;
+			client.Post("me/photos", parameters);
+
+			MessageBox.Show("The picture has been published on Facebook!");
+			this.Close();
 		}
 	}
 }

@@ -7,7 +7,6 @@ using System.IO.Pipes;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using Microsoft.Win32;
-using Istrib.Sound;
 using Facebook;
 using PostcardMaker;
 using DirectX.Capture;
@@ -120,10 +119,49 @@ namespace PostcardMaker
       {
       }
      }
+		/// <summary>
+		/// Lecteur de la musique de fond : media/music.ogg décodée une fois en WAV 16 bits.
+		/// </summary>
+		private System.Media.SoundPlayer OggPlayer;
+
 		private void InitializeOggPlayer(){
+			try
+			{
+				using (NVorbis.VorbisReader reader = new NVorbis.VorbisReader("media/music.ogg"))
+				{
+					System.IO.MemoryStream pcm = new System.IO.MemoryStream();
+					float[] buffer = new float[reader.SampleRate * reader.Channels];
+					int n;
+					while ((n = reader.ReadSamples(buffer, 0, buffer.Length)) > 0)
+					{
+						for (int i = 0; i < n; i++)
+						{
+							short v = (short)(Math.Max(-1f, Math.Min(1f, buffer[i])) * short.MaxValue);
+							pcm.WriteByte((byte)v);
+							pcm.WriteByte((byte)(v >> 8));
+						}
+					}
+					System.IO.MemoryStream wav = new System.IO.MemoryStream();
+					System.IO.BinaryWriter w = new System.IO.BinaryWriter(wav);
+					w.Write(System.Text.Encoding.ASCII.GetBytes("RIFF")); w.Write((int)(36 + pcm.Length));
+					w.Write(System.Text.Encoding.ASCII.GetBytes("WAVEfmt ")); w.Write(16); w.Write((short)1);
+					w.Write((short)reader.Channels); w.Write(reader.SampleRate); w.Write(reader.SampleRate * reader.Channels * 2);
+					w.Write((short)(reader.Channels * 2)); w.Write((short)16);
+					w.Write(System.Text.Encoding.ASCII.GetBytes("data")); w.Write((int)pcm.Length);
+					pcm.WriteTo(wav);
+					wav.Position = 0;
+					OggPlayer = new System.Media.SoundPlayer(wav);
+				}
+			}
+			catch (Exception)
+			{
+				// Sans fichier ou sans décodeur, la case Musique reste sans effet.
+				OggPlayer = null;
+			}
 		}
 
 		protected void Form1_Closing(object sender, System.ComponentModel.CancelEventArgs e){
+			if (OggPlayer != null) OggPlayer.Stop();
 		}
 	}
 }

@@ -13,7 +13,6 @@ using System.Xml.Serialization;
 using System.Globalization;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using Istrib.Sound.Mp3;
 using System.Runtime.InteropServices;
 
 // pour webcam
@@ -66,9 +65,9 @@ namespace PostcardMaker
         ArrayList[] _UndoRedo = new ArrayList[2];
 
         ArrayList Button1 = new ArrayList();
-        ArrayList Button4 = new ArrayList();
-        ArrayList Button2 = new ArrayList();
-        ArrayList Button3 = new ArrayList();
+        List<Image> Button4 = new List<Image>();
+        List<Image> Button2 = new List<Image>();
+        List<Image> Button3 = new List<Image>();
         ArrayList CountDown = new ArrayList();
         ArrayList List_Background = new ArrayList();
         ArrayList List_Separator = new ArrayList();
@@ -182,6 +181,8 @@ namespace PostcardMaker
 
             // Closing is the older cancelable event; its handler can stop the form from closing.
             Closing += new CancelEventHandler(Form1_Closing);
+
+            InitializeOggPlayer();
 
             // load font and color for the changeText variable
             TheFont = this.Font;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Net.Mail;
 using System.Drawing.Drawing2D;
-using Istrib;
 using DirectX.Capture;
 using Microsoft.Win32;
 using Newtonsoft.Json;
@@ -96,31 +95,31 @@ namespace PostcardMaker
 			{
 				Image.GetThumbnailImageAbort myCallback = ThumbnailCallback;
 				
-				Verso = (Bitmap)Bitmap.FromFile("media\\pattern.png");
+				Verso = (Bitmap)Bitmap.FromFile("media/pattern.png");
 				Bg[1] = Verso;
-				CountDown.Add((Bitmap)Bitmap.FromFile("media\\1.png"));
-				CountDown.Add((Bitmap)Bitmap.FromFile("media\\2.png"));
-				CountDown.Add((Bitmap)Bitmap.FromFile("media\\3.png"));
-				Button1.Add((Bitmap)Bitmap.FromFile("media\\1on.png"));
-				Button1.Add((Bitmap)Bitmap.FromFile("media\\1p.png"));
-				Button1.Add((Bitmap)Bitmap.FromFile("media\\b2_1.png"));
-				Button1.Add((Bitmap)Bitmap.FromFile("media\\b2_1on.png"));
-				Button1.Add((Bitmap)Bitmap.FromFile("media\\b2_1p.png"));
-				Button1.Add((Bitmap)Bitmap.FromFile("media\\1b.png"));
-				Button4.Add((Bitmap)Bitmap.FromFile("media\\4on.png"));
-				Button4.Add((Bitmap)Bitmap.FromFile("media\\4p.png"));
-				Button4.Add((Bitmap)Bitmap.FromFile("media\\b2_2.png"));
-				Button4.Add((Bitmap)Bitmap.FromFile("media\\b2_2on.png"));
-				Button4.Add((Bitmap)Bitmap.FromFile("media\\b2_2p.png"));
-				Button4.Add((Bitmap)Bitmap.FromFile("media\\4b.png"));
-				Button2.Add((Bitmap)Bitmap.FromFile("media\\2on.png"));
-				Button2.Add((Bitmap)Bitmap.FromFile("media\\2p.png"));
-				Button2.Add((Bitmap)Bitmap.FromFile("media\\2b.png"));
-				Button3.Add((Bitmap)Bitmap.FromFile("media\\3on.png"));
-				Button3.Add((Bitmap)Bitmap.FromFile("media\\3p.png"));
-				Button3.Add((Bitmap)Bitmap.FromFile("media\\3b.png"));
+				CountDown.Add((Bitmap)Bitmap.FromFile("media/1.png"));
+				CountDown.Add((Bitmap)Bitmap.FromFile("media/2.png"));
+				CountDown.Add((Bitmap)Bitmap.FromFile("media/3.png"));
+				Button1.Add((Bitmap)Bitmap.FromFile("media/1on.png"));
+				Button1.Add((Bitmap)Bitmap.FromFile("media/1p.png"));
+				Button1.Add((Bitmap)Bitmap.FromFile("media/b2_1.png"));
+				Button1.Add((Bitmap)Bitmap.FromFile("media/b2_1on.png"));
+				Button1.Add((Bitmap)Bitmap.FromFile("media/b2_1p.png"));
+				Button1.Add((Bitmap)Bitmap.FromFile("media/1b.png"));
+				Button4.Add((Bitmap)Bitmap.FromFile("media/4on.png"));
+				Button4.Add((Bitmap)Bitmap.FromFile("media/4p.png"));
+				Button4.Add((Bitmap)Bitmap.FromFile("media/b2_2.png"));
+				Button4.Add((Bitmap)Bitmap.FromFile("media/b2_2on.png"));
+				Button4.Add((Bitmap)Bitmap.FromFile("media/b2_2p.png"));
+				Button4.Add((Bitmap)Bitmap.FromFile("media/4b.png"));
+				Button2.Add((Bitmap)Bitmap.FromFile("media/2on.png"));
+				Button2.Add((Bitmap)Bitmap.FromFile("media/2p.png"));
+				Button2.Add((Bitmap)Bitmap.FromFile("media/2b.png"));
+				Button3.Add((Bitmap)Bitmap.FromFile("media/3on.png"));
+				Button3.Add((Bitmap)Bitmap.FromFile("media/3p.png"));
+				Button3.Add((Bitmap)Bitmap.FromFile("media/3b.png"));
 
-				bg_list = (string[])Directory.GetFiles("media\\background");
+				bg_list = (string[])Directory.GetFiles("media/background");
 				// At most 8 backgrounds are loaded, matching the 8 slots drawn by
 				// Object_Panel_Paint when Mode is 0.
 				for (int i = 0; i <= 7 && i < bg_list.Length; i++)
@@ -129,7 +128,7 @@ namespace PostcardMaker
 					List_Background.Add(Image.FromFile(f));
 				}
 
-				obj_list = Directory.GetFiles("media\\objects");
+				obj_list = Directory.GetFiles("media/objects");
 
 				foreach (var u in obj_list)
 				{
@@ -713,7 +712,7 @@ namespace PostcardMaker
 					}
 					else if ((z[1] == "T"))
 					{
-						BitmapFilter.TimeWarp(Bg[ECardN], 15, false);
+						Bg[ECardN] = BitmapFilter.TimeWarp(Bg[ECardN], 15, false);
 					}
 					else if ((z[1] == "W"))
 					{
@@ -968,7 +967,7 @@ namespace PostcardMaker
 			// from 3 or above turns it off.
 			if (b1 < 3)
 			{
-				Cursor curGomme = new Cursor("Media\\Gomme.cur");
+				Cursor curGomme = new Cursor("media/Gomme.cur");
 				ScreenBox.Cursor = curGomme;
 				EraseMode = 1;
 				ECard[ECardN].CurrentSel = null;

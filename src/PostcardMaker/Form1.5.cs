@@ -6,7 +6,6 @@ using DirectX.Capture;
 using System.IO;
 using System.Net;
 using System.Runtime.InteropServices;
-using Istrib.Sound;
 
 namespace PostcardMaker
 {

@@ -12,8 +12,6 @@ using System.Security.Cryptography;
 using System.IO;
 using System.Diagnostics;
 using System.Drawing.Printing;
-using Istrib.Sound;
-using Istrib.Sound.Ipp;
 using DirectX.Capture;
 
 
@@ -154,6 +152,9 @@ namespace PostcardMaker
 
         private void Music_CheckedChanged(object sender, EventArgs e)
         {
+            if (OggPlayer == null) return;
+            if (Music.Checked) OggPlayer.PlayLooping();
+            else OggPlayer.Stop();
         }
 
         private void button5_Click(object sender, EventArgs e)
@@ -434,7 +435,7 @@ namespace PostcardMaker
 
         private void helpToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start("help\\help.html");
+            Process.Start("help/help.html");
         }
 
         private void grayscaleToolStripMenuItem_Click(object sender, EventArgs e)
@@ -521,10 +522,8 @@ namespace PostcardMaker
             if (Bg[ECardN] != null)
             {
                 AddUndoRedo(Bg[ECardN], "EFFECT|T", 2);
-                if (BitmapFilter.TimeWarp(Bg[ECardN], 15, false))
-                {
-                    Draw_Screen();
-                }
+                Bg[ECardN] = BitmapFilter.TimeWarp(Bg[ECardN], 15, false);
+                Draw_Screen();
             }
         }
 
@@ -533,10 +532,8 @@ namespace PostcardMaker
             if (Bg[ECardN] != null)
             {
                 AddUndoRedo(Bg[ECardN], "EFFECT|W", 2);
-                if (BitmapFilter.Water(Bg[ECardN], 15, false))
-                {
-                    Draw_Screen();
-                }
+                Bg[ECardN] = BitmapFilter.Water(Bg[ECardN], 15, false);
+                Draw_Screen();
             }
         }
 

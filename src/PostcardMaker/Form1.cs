@@ -8,7 +8,7 @@ namespace PostcardMaker
 {
     public partial class Form1 : System.Windows.Forms.Form
     {
-        private const string sSecretKey = "SECRET_KEY_PLACEHOLDER";
+        internal const string sSecretKey = "SECRET_KEY_PLACEHOLDER";
 
         /// <summary>
         /// This is a rectangular array, so every row has the same number of columns.
@@ -139,10 +139,10 @@ namespace PostcardMaker
         private System.Windows.Forms.SaveFileDialog saveFileDialog2;
 
         /// <summary>
-        /// Both indices start at -1, which means no background or object has been chosen yet. Any
-        /// real index into an array is 0 or greater, so -1 cannot be mistaken for an entry.
+        /// The page shown in the frames panel starts at 0, the first page; the objects page is set
+        /// to 0 by CategoryBox_SelectedValueChanged before it is drawn, and -1 until then.
         /// </summary>
-        private int Background_Indice = -1, Object_Indice = -1;
+        private int Background_Indice = 0, Object_Indice = -1;
 
         private string[] bg_list;
 		private string[] obj_list;

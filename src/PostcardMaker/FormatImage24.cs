@@ -17,6 +17,15 @@ namespace PostcardMaker
             b = temp;
         }
 
+        /// <summary>
+        /// Verrouille toute l'image en lecture/écriture au format 24 bits RGB ; l'appelant doit
+        /// appeler UnlockBits pour que les octets modifiés soient recopiés dans l'image.
+        /// </summary>
+        public static BitmapData LockImageData(Bitmap bitmap)
+        {
+            return bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height), ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
+        }
+
         public static void Peinture(Bitmap bitmap)
         {   
             // Ten 3x3 median passes and five sharpen passes in all. Each pass allocates a mirrored

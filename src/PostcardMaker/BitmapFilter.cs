@@ -216,7 +216,7 @@ namespace PostcardMaker
 						// in-range ones are moved.
 						if (newx >= width || newy >= height || newx < 0 || newy < 0)
 						{
-							new Bitmap(image.Size.Width, image.Size.Height);
+							// The pixel keeps the value copied from the source.
 						}
 						else
 						{
@@ -295,7 +295,7 @@ namespace PostcardMaker
 
 						if (newx >= width || newy >= height || newx < 0 || newy < 0)
 						{
-							new Bitmap(567, 378);
+							// The pixel keeps the value copied from the source.
 						}
 						else
 						{

@@ -485,9 +485,9 @@ namespace PostcardMaker
 		{
 			redoToolStripMenuItem.Enabled = true;
 
-			// The history holds at most 5 entries; once full the oldest is dropped and the index
-			// pinned to the last slot, 4.
-			if (_UndoRedo[ECardN].Count < 5)
+			// The history holds at most 5 entries; once full, and with nothing to redo, the oldest
+			// is dropped and the index pinned to the last slot, 4.
+			if (_UndoRedo[ECardN].Count < 5 || UndoRedoInd[ECardN] + 1 < _UndoRedo[ECardN].Count)
 			{
 				// Adding after an undo discards every entry above the current index, so redo only
 				// ever replays a linear history.
@@ -568,7 +568,7 @@ namespace PostcardMaker
 		private void AddUndoRedo(Bitmap b, string o, int f)
 		{
 			redoToolStripMenuItem.Enabled = true;
-			if (_UndoRedo[ECardN].Count < 5)
+			if (_UndoRedo[ECardN].Count < 5 || UndoRedoInd[ECardN] + 1 < _UndoRedo[ECardN].Count)
 			{
 				if (UndoRedoInd[ECardN] + 1 < _UndoRedo[ECardN].Count)
 				{

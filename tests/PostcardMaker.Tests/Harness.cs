@@ -31,14 +31,17 @@ namespace PostcardMaker.Tests
             System.Net.ServicePointManager.DefaultConnectionLimit = 1000;
         }
 
+        static readonly System.Collections.Generic.HashSet<Form> answered = new System.Collections.Generic.HashSet<Form>();
+
         /// <summary>Runs act on the first open form that matches, once, while a modal loop pumps.</summary>
         public static void Answer(Func<Form, bool> match, Action<Form> act)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && match(x));
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && !answered.Contains(x) && match(x));
                 if (f == null) return;
+                answered.Add(f);
                 timer.Stop();
                 timer.Dispose();
                 act(f);

@@ -8,7 +8,8 @@ namespace PostcardMaker.Tests
 {
     public class MusicTests
     {
-        /// <summary>Mono's SoundPlayer keeps whether it is stopped in a field of its own.</summary>
+        /// <summary>Mono's SoundPlayer keeps whether it is stopped in a field of its own. Its play
+        /// thread starts a moment after PlayLooping, so the test waits as a user's clicks do.</summary>
         static bool Stopped(SoundPlayer p) => Harness.Get<bool>(p, "stopped");
 
         [Fact]
@@ -25,10 +26,12 @@ namespace PostcardMaker.Tests
 
             CheckBox music = Harness.Get<CheckBox>(form, "Music");
             music.Checked = true;
+            Harness.Pump(200);
             Assert.False(Stopped(player));
             music.Checked = false;
             Assert.True(Stopped(player));
             music.Checked = true;
+            Harness.Pump(200);
             form.Close();
             Assert.True(Stopped(player));
         }

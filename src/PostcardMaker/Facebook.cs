@@ -22,7 +22,6 @@ namespace PostcardMaker
 		{
 			// The return address holds "publish" so that webBrowser1_Navigated takes the token
 			// that Facebook appends after it.
-			webBrowser1.Visible = true;
 			webBrowser1.Navigate("https://www.facebook.com/dialog/oauth?client_id=" + AppId
 				+ "&redirect_uri=" + Uri.EscapeDataString("https://www.facebook.com/connect/login_success.html?publish=1")
 				+ "&response_type=token&scope=" + Uri.EscapeDataString(txtScope.Text));

@@ -607,8 +607,7 @@ namespace PostcardMaker
             // 
             // Form1
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(916, 530);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label3);

@@ -100,8 +100,7 @@ namespace PostcardMaker
             //
             // Recadre
             //
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackgroundImage = global::PostcardMaker.Properties.Resources.fond21;
             this.ClientSize = new System.Drawing.Size(603, 446);
             this.Controls.Add(this.pictureBox1);

@@ -68,8 +68,8 @@ namespace PostcardMaker
                 y += 160;
             }
             sendB.Location = new Point(250, y);
-            status.Location = new Point(12, y + 34);
-            ClientSize = new Size(620, y + 80);
+            status.Location = new Point(12, y + 46);
+            ClientSize = new Size(620, y + 90);
         }
 
         private TextBox AddField(string text, int y, bool multiline)
@@ -195,7 +195,7 @@ namespace PostcardMaker
             //
             this.sendB.Location = new System.Drawing.Point(250, 44);
             this.sendB.Name = "sendB";
-            this.sendB.Size = new System.Drawing.Size(200, 30);
+            this.sendB.Size = new System.Drawing.Size(200, 40);
             this.sendB.TabIndex = 2;
             this.sendB.UseVisualStyleBackColor = true;
             //
@@ -204,7 +204,7 @@ namespace PostcardMaker
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackgroundImage = global::PostcardMaker.Properties.Resources.fond21;
-            this.ClientSize = new System.Drawing.Size(620, 90);
+            this.ClientSize = new System.Drawing.Size(620, 96);
             this.Controls.Add(this.sendB);
             this.Controls.Add(this.status);
             this.Controls.Add(this.title);

@@ -15,6 +15,7 @@ namespace PostcardMaker.Tests
             try
             {
                 Assert.EndsWith("---------- DEMO ----------", form.Text);
+                Assert.Equal(new System.Drawing.Size(567, 378), Harness.Get<PictureBox>(form, "ScreenBox").Size);
                 Assert.Equal(2, form.EcardOrPostcard);
                 Assert.Equal(1, form.Lf);
                 Assert.Equal("Envoyer", Harness.Get<Button>(form, "Upload").Text);

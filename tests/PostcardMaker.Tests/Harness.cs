@@ -116,11 +116,6 @@ namespace PostcardMaker.Tests
             throw new MissingFieldException(o.GetType().Name, name);
         }
 
-        public static void Set(object o, string name, object value)
-        {
-            o.GetType().GetField(name, All).SetValue(o, value);
-        }
-
         public static object Call(object o, string name, params object[] args)
         {
             MethodInfo m = o.GetType().GetMethods(All).First(x => x.Name == name && x.GetParameters().Length == args.Length);

@@ -104,8 +104,9 @@ namespace PostcardMaker
 			}
 			if (!preview)
 			{
-				bmTemp.Save("sphere.bmp");
+				bmTemp.Save("sphere.bmp", ImageFormat.Bmp);
 			}
+			bmTemp.Dispose();
 			return true;
 		}
 
@@ -160,6 +161,9 @@ namespace PostcardMaker
 				// the bottom edge and GDI+ clips them.
 				gr.DrawLine(p2, new Point(i, 0), new Point(i, image.Size.Width));
 			}
+			gr.Dispose();
+			p.Dispose();
+			p2.Dispose();
 
 			Bitmap bmSrc = new Bitmap(image);
 			Bitmap bmTemp = new Bitmap(image);
@@ -240,8 +244,9 @@ namespace PostcardMaker
 			}
 			if (!preview)
 			{
-				bmSrc.Save("warp.bmp");
+				bmSrc.Save("warp.bmp", ImageFormat.Bmp);
 			}
+			bmTemp.Dispose();
 			return bmSrc;
 		}
 
@@ -322,8 +327,9 @@ namespace PostcardMaker
 			}
 			if (!preview)
 			{
-				bmSrc.Save("water.bmp");
+				bmSrc.Save("water.bmp", ImageFormat.Bmp);
 			}
+			bmTemp.Dispose();
 			return bmSrc;
 		}
 	}

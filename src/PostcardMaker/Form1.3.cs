@@ -144,13 +144,14 @@ namespace PostcardMaker
                 // '.' around the first dot are used afterwards.
                 StreamReader reader = new StreamReader(st, System.Text.Encoding.GetEncoding(850));
                 string s = reader.ReadToEnd();
+                reader.Close();
+                response.Close();
 
                 int ind = s.IndexOf(".");
-                // Keeps the character just before the first '.' plus the next two, so a page body
-                // of "v2.5.1" yields "2.5". No '.' makes IndexOf return -1 and Substring throw,
-                // and so does a '.' in first place; the catch below swallows either, and the check
-                // is then skipped.
-                s = s.Substring(ind - 1, 3);
+                // Keeps the first "major.minor" pair of numbers, so a page body of "v2.5.1" yields
+                // "2.5" and one of "10.12" yields "10.12". A page without one gives "", which every
+                // version starts with, and the check is then skipped.
+                s = System.Text.RegularExpressions.Regex.Match(s, @"\d+\.\d+").Value;
                 NewVersion nv = new NewVersion(s);
 
                 if (!version_number.StartsWith(s))
@@ -240,8 +241,8 @@ namespace PostcardMaker
             Langue[20, 0] = "Send this"; Langue[20, 1] = "Envoyer cette"; Langue[20, 2] = "これを送りなさい";
             Langue[21, 0] = "First Name"; Langue[21, 1] = "Prénom"; Langue[21, 2] = "名";
             Langue[22, 0] = "Last Name"; Langue[22, 1] = "Nom"; Langue[22, 2] = "姓";
-            Langue[23, 0] = "Address Line 1"; Langue[23, 1] = "Ligne d'adresse 1"; Langue[23, 2] = "住所 2";
-            Langue[24, 0] = "Address Line 2 (optional)"; Langue[24, 1] = "Ligne d'adresse 2 (facultatif)"; Langue[24, 2] = "住所 1";
+            Langue[23, 0] = "Address Line 1"; Langue[23, 1] = "Ligne d'adresse 1"; Langue[23, 2] = "住所 1";
+            Langue[24, 0] = "Address Line 2 (optional)"; Langue[24, 1] = "Ligne d'adresse 2 (facultatif)"; Langue[24, 2] = "住所 2";
             Langue[25, 0] = "City"; Langue[25, 1] = "Ville"; Langue[25, 2] = "都市";
             Langue[26, 0] = "State / Province / region (if needed)"; Langue[26, 1] = "State / Province / region (si nécessaire)"; Langue[26, 2] = "地域 (必要とされたら)";
             Langue[27, 0] = "Postal Code"; Langue[27, 1] = "Code postal"; Langue[27, 2] = "郵便番号";
@@ -308,7 +309,7 @@ namespace PostcardMaker
             Langue[86, 0] = "Do you want to add funny objects?"; Langue[86, 1] = "Voulez vous ajouter des objets fantaisies?"; Langue[86, 2] = "おかしい原料を加えたいと思うか。";
             Langue[87, 0] = "Do you want to make the back of the postcard?"; Langue[87, 1] = "Voulez vous éditer le verso de la carte postale?"; Langue[87, 2] = "郵便はがきの背部を作りたいと思うか。";
             Langue[88, 0] = "Do you want to share it in the public section?"; Langue[88, 1] = "Voulez vous la partager dans la section publique?"; Langue[88, 2] = "公共セクションのそれを共有したいと思うか。";
-            Langue[89, 0] = "The public section is visible at this address:"; Langue[89, 1] = "Voici le code a conserver, nécessaire pour vérifier si la carte a été completée:"; Langue[89, 2] = "公共セクションをここに見ることができる:";
+            Langue[89, 0] = "The public section is visible at this address:"; Langue[89, 1] = "La section publique est visible à cette adresse:"; Langue[89, 2] = "公共セクションをここに見ることができる:";
             Langue[90, 0] = "Sphere"; Langue[90, 1] = "Sphere"; Langue[90, 2] = "球";
             Langue[91, 0] = "Invert"; Langue[91, 1] = "Invertion"; Langue[91, 2] = "逆";
             Langue[92, 0] = "Time warp"; Langue[92, 1] = "Time warp"; Langue[92, 2] = "時間ゆがみ";
@@ -381,7 +382,7 @@ namespace PostcardMaker
             Langue[128, 3] = "Messaggio:";
             Langue[129, 3] = "Create le vostre immagini con PostcardMaker! http://apps.facebook.com/postcardmaker/";
             Langue[0, 3] = "Inserire il testo";
-            Langue[1, 3] = "Davanti";
+            Langue[1, 3] = "Carattere";
             Langue[2, 3] = "Colore";
             Langue[3, 3] = "Metti";
             Langue[4, 3] = "Davanti";
@@ -401,8 +402,8 @@ namespace PostcardMaker
             Langue[18, 3] = "Si";
             Langue[19, 3] = "Cancella";
             Langue[20, 3] = "Invia questo";
-            Langue[21, 3] = "Cognome";
-            Langue[22, 3] = "Nome";
+            Langue[21, 3] = "Nome";
+            Langue[22, 3] = "Cognome";
             Langue[23, 3] = " Linea indirizzo 1";
             Langue[24, 3] = "Linea indirizzo 2 (Facoltativo)";
             Langue[25, 3] = "Città";
@@ -601,6 +602,13 @@ namespace PostcardMaker
 
                 }
                 /// Fin MENUS wc device
+            }
+            catch (Exception ae)
+            {
+                // Only the webcam part is covered, so a device failure still leaves the card-type
+                // choice below to the user.
+                MessageBox.Show("Video device not supported.\n\n" + ae.Message + "\n\n" + ae.ToString());
+            }
 
                 ///////////////////////////////
                 // ECARD OR POSTCARD
@@ -663,14 +671,6 @@ namespace PostcardMaker
                     MessageBox.Show(e.Message);
                 }
                 /// Fin ECARD OR POSTCARD
-
-            }
-            catch (Exception ae)
-            {
-                // This catch also covers the card-type choice above, so a webcam failure means the
-                // user is never asked to choose between postcard and e-card.
-                MessageBox.Show("Video device not supported.\n\n" + ae.Message + "\n\n" + ae.ToString());
-            }
 
 
         }

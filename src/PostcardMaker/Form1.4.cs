@@ -343,6 +343,7 @@ namespace PostcardMaker
 			if (Clock <= 0)
 			{
 				capture.PreviewWindow = null;
+				capture.Dispose();
 				// Clock is set to -1 so that Draw_Screen draws no countdown image on the final
 				// frame.
 				capture = null; Clock = -1; PhotoTimer.Stop();
@@ -692,6 +693,7 @@ namespace PostcardMaker
 					{
 						var sour = (Bitmap)Bitmap.FromFile(z[2]);
 						var newSize = create_thumb(sour, 567, 378);
+						sour.Dispose();
 						Bg[ECardN] = newSize;
 					}
 					else if ((z[1] == "G"))
@@ -893,7 +895,6 @@ namespace PostcardMaker
 					}
 				}
 			}
-			gr.Dispose();
 		}
 
 		private void Button1P_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -947,7 +948,6 @@ namespace PostcardMaker
 					gr.DrawImage((Image)Button1[5], 0, 0, 49, 47);
 					break;
 			}
-			gr.Dispose();
 		}
 		private void Button1P_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
@@ -983,7 +983,9 @@ namespace PostcardMaker
 			{
 				b1 = 0;
 				EraseMode = 0;
+				Cursor curGomme = ScreenBox.Cursor;
 				ScreenBox.Cursor = Cursors.Default;
+				curGomme.Dispose();
 			}
 		}
 	}

@@ -45,7 +45,6 @@ namespace PostcardMaker
 					break;
 
 			}
-			e1.Dispose();
 		}
 
 		private void ButtonP4_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -120,7 +119,6 @@ namespace PostcardMaker
 					break;
 
 			}
-			e1.Dispose();
 		}
 
 		private void Button2P_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -180,7 +178,7 @@ namespace PostcardMaker
 
 		private void Button3P_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			if (Background_Indice < (bg_list.Length / 8) && Mode == 0)
+			if (Background_Indice < ((bg_list.Length - 1) / 8) && Mode == 0)
 			{
 				Background_Indice++;
 				Object_Panel.Invalidate();
@@ -231,7 +229,6 @@ namespace PostcardMaker
 					break;
 
 			}
-			e1.Dispose();
 
 		}
 
@@ -532,9 +529,11 @@ namespace PostcardMaker
 
                 encoderParameters.Param[0] = encoderParameter;
 
+                if (Final != null) Final.Dispose();
                 Final = new Bitmap(567, 378 * 2);
                 if (f == 1)
                 {
+                    Final.Dispose();
                     Final = new Bitmap(567, 378);
                 }
 
@@ -617,7 +616,9 @@ namespace PostcardMaker
                     AddUndoRedo(Bg[ECardN], "EFFECT|FILE|" + openBackground.FileName, 2);
 					// The picture is fitted with create_thumb2 against 567x378. The crop dialog is
 					// shown only if the result is still larger, but r._b is used in both cases.
-					Bg[ECardN] = create_thumb2((Bitmap)Bitmap.FromFile(openBackground.FileName), 567, 378);
+					Bitmap imported = (Bitmap)Bitmap.FromFile(openBackground.FileName);
+					Bg[ECardN] = create_thumb2(imported, 567, 378);
+					imported.Dispose();
 					Recadre r = new Recadre(ref Bg[ECardN], this);
 					if (Bg[ECardN].Width > 567 || Bg[ECardN].Height > 378)
 					{
@@ -894,7 +895,7 @@ namespace PostcardMaker
 				else
 					redoToolStripMenuItem1.Enabled = true;
 
-				button5.BackColor = Color.White;
+				button5.BackColor = ECard[ECardN].BColor;
 				Draw_Screen();
 
 			}

@@ -189,6 +189,8 @@ namespace PostcardMaker
                 Bitmap BMP = new Bitmap(1, 1);
                 Graphics G = Graphics.FromImage(BMP);
                 SizeF size = G.MeasureString(TextMessage.Text, TheFont);
+                G.Dispose();
+                BMP.Dispose();
                 BMP = new Bitmap(Convert.ToInt32(size.Width), Convert.ToInt32(size.Height));
                 G = Graphics.FromImage(BMP);
                 G.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -545,10 +547,10 @@ namespace PostcardMaker
                 byte[] key = objUE.GetBytes(sSecretKey);
                 string strfile;
                 strfile = Path;
-                FileStream fsout = new FileStream(strfile, FileMode.Create);
+                using FileStream fsout = new FileStream(strfile, FileMode.Create);
                 RijndaelManaged RMCrypto = new RijndaelManaged();
-                CryptoStream cs = new CryptoStream(fsout, RMCrypto.CreateEncryptor(key, key), CryptoStreamMode.Write);
-                FileStream fsin = new FileStream(Path + ".bmp", FileMode.Open);
+                using CryptoStream cs = new CryptoStream(fsout, RMCrypto.CreateEncryptor(key, key), CryptoStreamMode.Write);
+                using FileStream fsin = new FileStream(Path + ".bmp", FileMode.Open);
                 int data;
                 while ((data = fsin.ReadByte()) != -1)
                 {
@@ -563,24 +565,25 @@ namespace PostcardMaker
             catch
             {
                 this.Cursor = Cursors.Arrow;
+                MessageBox.Show("Erreur lors du cryptage du fichier !", "Erreur de cryptage", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
-        private void Decrypt_File(string Path)
+        private bool Decrypt_File(string Path)
         {
             String Path2 = Path.Replace(".pmk", ".bmp");
             try
             {
                 System.Text.UnicodeEncoding objUE = new System.Text.UnicodeEncoding();
                 byte[] key = objUE.GetBytes(sSecretKey);
-                FileStream fsread = new FileStream(Path, FileMode.Open);
+                using FileStream fsread = new FileStream(Path, FileMode.Open);
                 RijndaelManaged RMCrypto = new RijndaelManaged();
-                CryptoStream csr = new CryptoStream(fsread, RMCrypto.CreateDecryptor(key, key), System.Security.Cryptography.CryptoStreamMode.Read);
+                using CryptoStream csr = new CryptoStream(fsread, RMCrypto.CreateDecryptor(key, key), System.Security.Cryptography.CryptoStreamMode.Read);
                 if (File.Exists(Path2))
                 {
                     File.Delete(Path2);
                 }
-                FileStream fsout = new FileStream(Path2, FileMode.Create);
+                using FileStream fsout = new FileStream(Path2, FileMode.Create);
                 int data;
                 while ((data = csr.ReadByte()) != -1)
                 {
@@ -591,6 +594,7 @@ namespace PostcardMaker
                 this.Cursor = Cursors.Arrow;
                 csr.Close();
                 fsread.Close();
+                return true;
             }
             catch (System.IO.FileNotFoundException)
             {
@@ -601,7 +605,7 @@ namespace PostcardMaker
                 this.Cursor = Cursors.Arrow;
                 MessageBox.Show("Erreur lors du décryptage du fichier ! Est-ce la bonne clé / le bon algorithme ?", "Erreur de décryptage", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-
+            return false;
         }
 
         private void saveAsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -665,7 +669,7 @@ namespace PostcardMaker
             openFileDialog1.InitialDirectory = "Save";
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                Decrypt_File(openFileDialog1.FileName);
+                if (!Decrypt_File(openFileDialog1.FileName)) return;
                 string Path = openFileDialog1.FileName.Replace(".pmk", ".bmp");
                 Bitmap LoadBase = (Bitmap)Image.FromFile(Path);
                 Bitmap BM1 = new Bitmap(567, 378);
@@ -831,6 +835,7 @@ namespace PostcardMaker
                     encoderParameters = new EncoderParameters(1);
                     EncoderParameter qualityParameter = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 100L);
                     encoderParameters.Param[0] = qualityParameter;
+                    if (Final != null) Final.Dispose();
                     Final = new Bitmap(567, 378);
                     Graphics G = Graphics.FromImage(Final);
                     G.Clear(Color.White);
@@ -845,8 +850,9 @@ namespace PostcardMaker
                     G.Dispose();
                     Final.Save(CurrentSave, info[1], encoderParameters);
                 }
-                catch (System.Exception)
+                catch (System.Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
                 }
             }
         }

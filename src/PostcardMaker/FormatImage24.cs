@@ -224,14 +224,14 @@ namespace PostcardMaker
             int addr2=0;
 
             // Top and bottom borders first, with the edge row repeated. For n=2, row 1 copies row
-            // 2 and row 0 copies row 3. Source rows reach 2n, so the image needs at least n+1
+            // 2 and row 0 copies row 3. Source rows reach 2n-1, so the image needs at least n
             // rows.
             for (int i=1;i<=n;i++)
             {
                 for (int x=0;x<widthX;x++)
                 {
                     addr=(x+n)*3+(i-1)*newbitmapDataStride;
-                    addr2=(x+n)*3+(2*n-i+1)*newbitmapDataStride;
+                    addr2=(x+n)*3+(2*n-i)*newbitmapDataStride;
 
                     newpixeladresse[addr]=newpixeladresse[addr2];//on recopie les points , 
                     newpixeladresse[addr+1]=newpixeladresse[addr2+1];//rouge , vert bleu

@@ -211,6 +211,7 @@ namespace PostcardMaker
 		/// </summary>
 		public void RTFtoBitmap(ref RichTextBox RTB, ref Bitmap b)
 		{
+			Bitmap given = b;
 			m_nFirstCharOnPage = 0;
 			do
 			{
@@ -218,7 +219,10 @@ namespace PostcardMaker
 
 				if (m_nFirstCharOnPage != RTB.Text.Length)
 				{
+					Bitmap old = b;
 					b = new Bitmap(b.Width, b.Height + 1);
+					// The caller's own bitmap is left to the caller; the ones made here are freed.
+					if (old != given) old.Dispose();
 					m_nFirstCharOnPage = 0;
 				}
 			}

@@ -247,6 +247,15 @@ namespace PostcardMaker.Tests
                 redo.PerformClick();
                 Assert.Equal(4, Side(form, 0).ObjList.Count);
                 Assert.False(redo.Enabled);
+
+                // Full again, two steps undone, then an erase: its entry also cuts the redo side.
+                Harness.Mouse(Screen(form), "OnMouseDown", 310, 100);
+                Harness.Mouse(Screen(form), "OnMouseDown", 320, 100);
+                undo.PerformClick();
+                undo.PerformClick();
+                Press(form, "Button1P");
+                Harness.Mouse(Screen(form), "OnMouseDown", 10, 10);
+                Assert.Equal(4, Harness.Get<ArrayList[]>(form, "_UndoRedo")[0].Count);
             }
             finally { form.Close(); }
         }
@@ -296,6 +305,26 @@ namespace PostcardMaker.Tests
                     Assert.Equal(ImageFormat.Jpeg, saved.RawFormat);
                     Assert.Equal(new Size(567, 378), saved.Size);
                 }
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void OpeningASaveFileThatDoesNotDecryptSaysSoAndKeepsTheCard()
+        {
+            Form1 form = Harness.Start();
+            string path = Path.Combine(Path.GetTempPath(), "pm-test-open-" + System.Guid.NewGuid().ToString("N") + ".pmk");
+            File.WriteAllText(path, "not a card");
+            try
+            {
+                Bitmap picture = Bg(form)[0] = new Bitmap(567, 378);
+                // The folder that Save makes and the open dialog starts in.
+                Directory.CreateDirectory("Save");
+                Harness.AnswerDialog("Open", path);
+                var message = Harness.AnswerMessageBox();
+                Harness.Call(form, "open");
+                Assert.Contains("décryptage", message());
+                Assert.Same(picture, Bg(form)[0]);
             }
             finally { form.Close(); }
         }

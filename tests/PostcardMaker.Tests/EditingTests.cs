@@ -318,8 +318,6 @@ namespace PostcardMaker.Tests
             try
             {
                 Bitmap picture = Bg(form)[0] = new Bitmap(567, 378);
-                // The folder that Save makes and the open dialog starts in.
-                Directory.CreateDirectory("Save");
                 Harness.AnswerDialog("Open", path);
                 var message = Harness.AnswerMessageBox();
                 Harness.Call(form, "open");

@@ -26,9 +26,9 @@ namespace PostcardMaker.Tests
         static Harness()
         {
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
-            // Form1 leaves its version.html response open, as one start a process does; many
-            // starts in one test process would wait on the default two connections a host.
-            System.Net.ServicePointManager.DefaultConnectionLimit = 1000;
+            // The folder that Save makes and the open dialog starts in; Mono's file dialog keeps it
+            // as its last folder for later runs, and stops on a message if it is missing.
+            Directory.CreateDirectory("Save");
         }
 
         static readonly System.Collections.Generic.HashSet<Form> answered = new System.Collections.Generic.HashSet<Form>();

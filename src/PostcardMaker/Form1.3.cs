@@ -147,7 +147,6 @@ namespace PostcardMaker
                 reader.Close();
                 response.Close();
 
-                int ind = s.IndexOf(".");
                 // Keeps the first "major.minor" pair of numbers, so a page body of "v2.5.1" yields
                 // "2.5" and one of "10.12" yields "10.12". A page without one gives "", which every
                 // version starts with, and the check is then skipped.

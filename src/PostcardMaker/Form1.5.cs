@@ -530,12 +530,7 @@ namespace PostcardMaker
                 encoderParameters.Param[0] = encoderParameter;
 
                 if (Final != null) Final.Dispose();
-                Final = new Bitmap(567, 378 * 2);
-                if (f == 1)
-                {
-                    Final.Dispose();
-                    Final = new Bitmap(567, 378);
-                }
+                Final = new Bitmap(567, f == 1 ? 378 : 378 * 2);
 
                 Graphics g = Graphics.FromImage(Final);
                 g.Clear(Color.White);

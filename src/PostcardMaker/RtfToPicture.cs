@@ -37,7 +37,7 @@ namespace PostcardMaker
 		public int bottom;
 	}
 
-	public class RtfToPicture2
+	public class RtfToPicture
 	{
 		[DllImport("user32.dll", EntryPoint = "SendMessage")] private static extern int SendMessage(IntPtr hWnd, int msg, int wParam, IntPtr lParam);
 		private const int WM_USER = 0x0400;
@@ -47,7 +47,7 @@ namespace PostcardMaker
 		private const int EM_FORMATRANGE = WM_USER + 57;
 		private int m_nFirstCharOnPage;
 
-		public RtfToPicture2()
+		public RtfToPicture()
 		{
 		}
 

@@ -20,12 +20,12 @@ namespace PostcardMaker
         {
             _refM=refM;
             InitializeComponent();
-            // The entries are Français, English, 日本語, Italiano, so index 0 maps to Lf 1 and index
-            // 1 to Lf 0. Any Lf other than 0, 1 or 2 selects Italiano.
-            if (_refM.Lf==1) comboBox1.SelectedIndex = 0;
-            else if (_refM.Lf==0) comboBox1.SelectedIndex=1;
+            // The entries are Français, English, 日本語, Italiano, so index 0 maps to LanguageIndex 1
+            // and index 1 to LanguageIndex 0. Any LanguageIndex other than 0, 1 or 2 selects Italiano.
+            if (_refM.LanguageIndex==1) comboBox1.SelectedIndex = 0;
+            else if (_refM.LanguageIndex==0) comboBox1.SelectedIndex=1;
 
-            else if (_refM.Lf==2) comboBox1.SelectedIndex=2;
+            else if (_refM.LanguageIndex==2) comboBox1.SelectedIndex=2;
             else  comboBox1.SelectedIndex=3;
 
             _refM.change_language(label1, 10,0);
@@ -51,16 +51,16 @@ namespace PostcardMaker
             // This mapping must stay the inverse of the one in the constructor, or reopening the
             // dialog shows a different language from the one picked.
             if (comboBox1.SelectedIndex == 0)
-                _refM.Lf = 1;
+                _refM.LanguageIndex = 1;
             if (comboBox1.SelectedIndex == 1)
-                _refM.Lf = 0;
+                _refM.LanguageIndex = 0;
             if (comboBox1.SelectedIndex == 2)
-                _refM.Lf = 2;
+                _refM.LanguageIndex = 2;
             if (comboBox1.SelectedIndex == 3)
-                _refM.Lf = 3;
+                _refM.LanguageIndex = 3;
             
-            // The texts are set again as soon as Lf changes, so the open dialog switches language
-            // at once.
+            // The texts are set again as soon as LanguageIndex changes, so the open dialog switches
+            // language at once.
             _refM.change_language(label1, 10,0);
             _refM.change_language(label2, 118, 1);
 
@@ -179,8 +179,8 @@ namespace PostcardMaker
         #endregion
         private System.ComponentModel.IContainer components;
         /// <summary>
-        /// Main form: its Lf is read on opening and written on each selection, and it supplies the
-        /// translated texts.
+        /// Main form: its LanguageIndex is read on opening and written on each selection, and it
+        /// supplies the translated texts.
         /// </summary>
         private Form1 _refM;
         private System.Windows.Forms.Label label2;

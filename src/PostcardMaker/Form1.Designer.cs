@@ -18,8 +18,8 @@ namespace PostcardMaker
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.saveAsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.editToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.undoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.redoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.redoToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.devicesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.VideoDevices = new System.Windows.Forms.ToolStripMenuItem();
             this.languagesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -41,7 +41,7 @@ namespace PostcardMaker
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutPostcardMakerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ScreenBox = new System.Windows.Forms.PictureBox();
-            this.panelVideo2 = new System.Windows.Forms.Panel();
+            this.panelVideo = new System.Windows.Forms.Panel();
             this.Object_Panel = new System.Windows.Forms.Panel();
             this.Button1P = new System.Windows.Forms.Panel();
             this.ButtonP4 = new System.Windows.Forms.Panel();
@@ -131,24 +131,24 @@ namespace PostcardMaker
             // editToolStripMenuItem
             // 
             this.editToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.redoToolStripMenuItem,
-            this.redoToolStripMenuItem1});
+            this.undoToolStripMenuItem,
+            this.redoToolStripMenuItem});
             this.editToolStripMenuItem.Name = "editToolStripMenuItem";
             this.editToolStripMenuItem.Text = "Edit";
+            // 
+            // undoToolStripMenuItem
+            // 
+            this.undoToolStripMenuItem.Name = "undoToolStripMenuItem";
+            this.undoToolStripMenuItem.Enabled = false;
+            this.undoToolStripMenuItem.Text = "Undo";
+            this.undoToolStripMenuItem.Click += new System.EventHandler(this.undoToolStripMenuItem_Click);
             // 
             // redoToolStripMenuItem
             // 
             this.redoToolStripMenuItem.Name = "redoToolStripMenuItem";
             this.redoToolStripMenuItem.Enabled = false;
-            this.redoToolStripMenuItem.Text = "Undo";
+            this.redoToolStripMenuItem.Text = "Redo";
             this.redoToolStripMenuItem.Click += new System.EventHandler(this.redoToolStripMenuItem_Click);
-            // 
-            // redoToolStripMenuItem1
-            // 
-            this.redoToolStripMenuItem1.Name = "redoToolStripMenuItem1";
-            this.redoToolStripMenuItem1.Enabled = false;
-            this.redoToolStripMenuItem1.Text = "Redo";
-            this.redoToolStripMenuItem1.Click += new System.EventHandler(this.redoToolStripMenuItem1_Click);
             // 
             // devicesToolStripMenuItem
             // 
@@ -297,13 +297,13 @@ namespace PostcardMaker
             this.ScreenBox.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ScreenBox_MouseMove);
             this.ScreenBox.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ScreenBox_MouseDown);
             // 
-            // panelVideo2
+            // panelVideo
             // 
-            this.panelVideo2.Visible = false;
-            this.panelVideo2.Location = new System.Drawing.Point(232, 32);
-            this.panelVideo2.Name = "panelVideo2";
-            this.panelVideo2.Size = new System.Drawing.Size(567, 378);
-            this.panelVideo2.TabIndex = 2;
+            this.panelVideo.Visible = false;
+            this.panelVideo.Location = new System.Drawing.Point(232, 32);
+            this.panelVideo.Name = "panelVideo";
+            this.panelVideo.Size = new System.Drawing.Size(567, 378);
+            this.panelVideo.TabIndex = 2;
             // 
             // Object_Panel
             // 
@@ -616,7 +616,7 @@ namespace PostcardMaker
             this.Controls.Add(this.label6);
             this.Controls.Add(this.label8);
             this.Controls.Add(this.ScreenBox);
-            this.Controls.Add(this.panelVideo2);
+            this.Controls.Add(this.panelVideo);
             this.Controls.Add(this.Object_Panel);
             this.Controls.Add(this.Button1P);
             this.Controls.Add(this.ButtonP4);

@@ -44,7 +44,7 @@ namespace PostcardMaker
 					capmode = 1;
 					if(capture.PreviewWindow==null)
 					{
-						capture.PreviewWindow =panelVideo2;
+						capture.PreviewWindow =panelVideo;
 						capture.FrameEvent2+=new DirectX.Capture.Capture.HeFrame(this.CaptureDone);
 						capture.GrapImg();	
 						change_language(Start,38,0);
@@ -65,7 +65,7 @@ namespace PostcardMaker
 				{
 					capmode = 1;
 					capture = new DirectX.Capture.Capture(videoDevice,null);
-					capture.PreviewWindow =panelVideo2;
+					capture.PreviewWindow =panelVideo;
 					capture.FrameEvent2+=new DirectX.Capture.Capture.HeFrame(this.CaptureDone);
 					capture.GrapImg();	
 					change_language(Start,38,0);
@@ -121,7 +121,7 @@ namespace PostcardMaker
 
 				bg_list = (string[])Directory.GetFiles("media/background");
 				// At most 8 backgrounds are loaded, matching the 8 slots drawn by
-				// Object_Panel_Paint when Mode is 0.
+				// Object_Panel_Paint when PanelMode is 0.
 				for (int i = 0; i <= 7 && i < bg_list.Length; i++)
 				{
 					string f = bg_list[i];
@@ -271,7 +271,7 @@ namespace PostcardMaker
 			return bmp;
 		}
 
-		Bitmap create_thumb2(Bitmap source, int Width, int Height)
+		Bitmap fit_to_card(Bitmap source, int Width, int Height)
 		{
 			int widthSource = source.Width;
 			int heightSource = source.Height;
@@ -392,8 +392,8 @@ namespace PostcardMaker
 				img = SaveBmp;
 			}
 			// Each zoom step adds 10 pixels of width to the unrotated source; e.g. 200 wide at
-			// ZommFactor 3 becomes 230, and a negative factor shrinks it.
-			int width = img.Width + ZommFactor * 10;
+			// ZoomFactor 3 becomes 230, and a negative factor shrinks it.
+			int width = img.Width + ZoomFactor * 10;
 			int height = width * img.Height / img.Width;
 			ECard[ECardN].CurrentSel = RedimensionneByWidth(img, width);
 		}
@@ -405,11 +405,11 @@ namespace PostcardMaker
 			{
 				if (SaveBmp != null && ECard[ECardN].CurrentSel != null)
 				{
-					oldZommFactor = ZommFactor;
-					ZommFactor = ZommFactor - 1;
+					oldZoomFactor = ZoomFactor;
+					ZoomFactor = ZoomFactor - 1;
 					// At factor 0 the original (optionally rotated) image is used directly,
 					// without resizing.
-					if (ZommFactor != 0)
+					if (ZoomFactor != 0)
 					{
 						Zoom();
 					}
@@ -432,9 +432,9 @@ namespace PostcardMaker
 			{
 				if (SaveBmp != null && (ECard[ECardN].CurrentSel != null))
 				{
-					oldZommFactor = ZommFactor;
-					ZommFactor = ZommFactor + 1;
-					if (ZommFactor != 0)
+					oldZoomFactor = ZoomFactor;
+					ZoomFactor = ZoomFactor + 1;
+					if (ZoomFactor != 0)
 					{
 						// Only zooming in is guarded, since a large factor can make the resize
 						// fail.
@@ -463,10 +463,10 @@ namespace PostcardMaker
 				}
 			}
 
-			Draw_Screen2();
+			Draw_Selection();
 		}
 
-		private void Draw_Screen2()
+		private void Draw_Selection()
 		{
 			Bitmap img = new Bitmap(567, 378);
 			Graphics gr = Graphics.FromImage(img);
@@ -484,7 +484,7 @@ namespace PostcardMaker
 
 		private void AddUndoRedo(Bitmap b, string o, int f, Objects ob)
 		{
-			redoToolStripMenuItem.Enabled = true;
+			undoToolStripMenuItem.Enabled = true;
 
 			// The history holds at most 5 entries; once full, and with nothing to redo, the oldest
 			// is dropped and the index pinned to the last slot, 4.
@@ -568,7 +568,7 @@ namespace PostcardMaker
 		}
 		private void AddUndoRedo(Bitmap b, string o, int f)
 		{
-			redoToolStripMenuItem.Enabled = true;
+			undoToolStripMenuItem.Enabled = true;
 			if (_UndoRedo[ECardN].Count < 5 || UndoRedoInd[ECardN] + 1 < _UndoRedo[ECardN].Count)
 			{
 				if (UndoRedoInd[ECardN] + 1 < _UndoRedo[ECardN].Count)
@@ -644,7 +644,7 @@ namespace PostcardMaker
 		}
 		private void DoRedo()
 		{
-			redoToolStripMenuItem.Enabled = true;
+			undoToolStripMenuItem.Enabled = true;
 			if (UndoRedoInd[ECardN] < _UndoRedo[ECardN].Count - 1)
 			{
 				UndoRedoInd[ECardN] = UndoRedoInd[ECardN] + 1;
@@ -724,14 +724,14 @@ namespace PostcardMaker
 			}
 			if (UndoRedoInd[ECardN] >= _UndoRedo[ECardN].Count - 1)
 			{
-				redoToolStripMenuItem1.Enabled = false;
+				redoToolStripMenuItem.Enabled = false;
 			}
 		}
 		private void DoUndo()
 		{
 			if (UndoRedoInd[ECardN] != -1)
 			{
-				redoToolStripMenuItem1.Enabled = true;
+				redoToolStripMenuItem.Enabled = true;
 
 				UndoRedo m = (UndoRedo)_UndoRedo[ECardN][UndoRedoInd[ECardN]];
 				var z = new string[1];
@@ -780,7 +780,7 @@ namespace PostcardMaker
 			}
 			if (UndoRedoInd[ECardN] == -1)
 			{
-				redoToolStripMenuItem.Enabled = false;
+				undoToolStripMenuItem.Enabled = false;
 			}
 		}
 		private void Draw_Screen()
@@ -797,9 +797,9 @@ namespace PostcardMaker
 				// Draw order sets the layers: colour, separator, photo, frame background,
 				// stickers, countdown, then demo splash on top.
 				gr.Clear(ECard[ECardN].BColor);
-				if (shareA2)
+				if (ShowSeparator)
 				{
-					imgSource = (Bitmap)List_Separator[sepN];
+					imgSource = (Bitmap)List_Separator[SeparatorIndex];
 					sizeSource = imgSource.Size;
 					gr.DrawImage(imgSource, (567 - sizeSource.Width) / 2, (378 - sizeSource.Height) / 2, sizeSource.Width, sizeSource.Height);
 				}
@@ -840,7 +840,7 @@ namespace PostcardMaker
 
 				gr.Dispose();
 				ScreenBox.Image = img;
-				// ScreenSave holds this composed frame for Draw_Screen2 to draw the moving
+				// ScreenSave holds this composed frame for Draw_Selection to draw the moving
 				// selection over.
 				ScreenSave = img;
 			}
@@ -857,7 +857,7 @@ namespace PostcardMaker
 			int y = 0;
 			System.Drawing.Graphics gr = e.Graphics;
 
-			if (Mode == 0)
+			if (PanelMode == 0)
 			{
 				for (int i = 0; i <= 7; i++)
 				{
@@ -879,7 +879,7 @@ namespace PostcardMaker
 			else
 			{
 				//24 items par page
-				for (int i = Object_Indice * 24; i <= (Object_Indice * 24 + 23); i++)
+				for (int i = Object_Page * 24; i <= (Object_Page * 24 + 23); i++)
 				{
 					if (i >= List_ObjectThumb.Count)
 					{
@@ -899,25 +899,25 @@ namespace PostcardMaker
 
 		private void Button1P_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			if (b1 == 0)
+			if (Button1PState == 0)
 			{
-				b1 = 1;
+				Button1PState = 1;
 			}
-			else if (b1 == 3)
+			else if (Button1PState == 3)
 			{
-				b1 = 4;
+				Button1PState = 4;
 			}
 			Button1P.Invalidate();
 		}
 		private void Button1P_MouseLeave(object sender, System.EventArgs e)
 		{
-			if (b1 == 1 || b1 == 2)
+			if (Button1PState == 1 || Button1PState == 2)
 			{
-				b1 = 0;
+				Button1PState = 0;
 			}
-			if (b1 == 4 || b1 == 5)
+			if (Button1PState == 4 || Button1PState == 5)
 			{
-				b1 = 3;
+				Button1PState = 3;
 			}
 			Button1P.Invalidate();
 		}
@@ -925,9 +925,9 @@ namespace PostcardMaker
 		{
 			System.Drawing.Graphics gr = e.Graphics;
 
-			// b1 0-2 are the normal, hover and pressed states while not erasing; 3-5 are the same
-			// states with erase mode on.
-			switch (b1)
+			// Button1PState 0-2 are the normal, hover and pressed states while not erasing; 3-5 are
+			// the same states with erase mode on.
+			switch (Button1PState)
 			{
 				case 1:
 					gr.DrawImage((Image)Button1[0], 0, 0, 49, 47);
@@ -951,13 +951,13 @@ namespace PostcardMaker
 		}
 		private void Button1P_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			if (b1 < 2)
+			if (Button1PState < 2)
 			{
-				b1 = 2;
+				Button1PState = 2;
 			}
-			else if (b1 >= 3)
+			else if (Button1PState >= 3)
 			{
-				b1 = 5;
+				Button1PState = 5;
 			}
 			Button1P.Invalidate();
 		}
@@ -965,7 +965,7 @@ namespace PostcardMaker
 		{
 			// Releasing from states below 3 turns erase mode on and drops the selection; releasing
 			// from 3 or above turns it off.
-			if (b1 < 3)
+			if (Button1PState < 3)
 			{
 				Cursor curGomme = new Cursor("media/Gomme.cur");
 				ScreenBox.Cursor = curGomme;
@@ -975,13 +975,13 @@ namespace PostcardMaker
 				zoomm.Enabled = false;
 				rotatel.Enabled = false;
 				rotater.Enabled = false;
-				b1 = 3;
+				Button1PState = 3;
 				Draw_Screen();
 				return;
 			}
-			if (b1 >= 3)
+			if (Button1PState >= 3)
 			{
-				b1 = 0;
+				Button1PState = 0;
 				EraseMode = 0;
 				Cursor curGomme = ScreenBox.Cursor;
 				ScreenBox.Cursor = Cursors.Default;

@@ -26,7 +26,7 @@ namespace PostcardMaker
             françaisToolStripMenuItem.Checked = true;
             日本語ToolStripMenuItem.Checked = false;
             italianoToolStripMenuItem.Checked = false;
-            Lf = 1;
+            LanguageIndex = 1;
             change_language(label1, 0, 0); // Fond d'écran
             change_language(label2, 60, 1); // Couleur
             change_language(label3, 61, 1); // Matières
@@ -57,8 +57,8 @@ namespace PostcardMaker
             Menuchange_language(invertToolStripMenuItem, 91);
             Menuchange_language(timeWarpToolStripMenuItem, 92);
             Menuchange_language(waterToolStripMenuItem, 93);
-            Menuchange_language(redoToolStripMenuItem, 57);
-            Menuchange_language(redoToolStripMenuItem1, 58);
+            Menuchange_language(undoToolStripMenuItem, 57);
+            Menuchange_language(redoToolStripMenuItem, 58);
             Menuchange_language(editToolStripMenuItem, 59);
             Menuchange_language(filtersToolStripMenuItem, 51);
             Menuchange_language(sendAsToolStripMenuItem, 116);
@@ -91,7 +91,7 @@ namespace PostcardMaker
             françaisToolStripMenuItem.Checked = false;
             日本語ToolStripMenuItem.Checked = true;
             italianoToolStripMenuItem.Checked = false;
-            Lf = 2;
+            LanguageIndex = 2;
             change_language(label1, 0, 0); // Fond d'écran
             change_language(label2, 60, 1); // Couleur
             change_language(label3, 61, 1); // Matières
@@ -122,8 +122,8 @@ namespace PostcardMaker
             Menuchange_language(invertToolStripMenuItem, 91);
             Menuchange_language(timeWarpToolStripMenuItem, 92);
             Menuchange_language(waterToolStripMenuItem, 93);
-            Menuchange_language(redoToolStripMenuItem, 57);
-            Menuchange_language(redoToolStripMenuItem1, 58);
+            Menuchange_language(undoToolStripMenuItem, 57);
+            Menuchange_language(redoToolStripMenuItem, 58);
             Menuchange_language(editToolStripMenuItem, 59);
             Menuchange_language(filtersToolStripMenuItem, 51);
             Menuchange_language(sendAsToolStripMenuItem, 116);
@@ -172,13 +172,13 @@ namespace PostcardMaker
         {
             DEMOSPLASH = new Bitmap(1, 1);
             Graphics G = Graphics.FromImage(DEMOSPLASH);
-            SizeF size = G.MeasureString(Langue[147, Lf], TheFont);
+            SizeF size = G.MeasureString(Langue[147, LanguageIndex], TheFont);
             DEMOSPLASH = new Bitmap(Convert.ToInt32(size.Width), Convert.ToInt32(size.Height));
             G = Graphics.FromImage(DEMOSPLASH);
             G.InterpolationMode = InterpolationMode.HighQualityBicubic;
             G.SmoothingMode = SmoothingMode.HighQuality;
             G.Clear(Color.Transparent);
-            G.DrawString(Langue[147, Lf], TheFont, new SolidBrush(Color.Red), new Point(0, 0));
+            G.DrawString(Langue[147, LanguageIndex], TheFont, new SolidBrush(Color.Red), new Point(0, 0));
             G.Dispose();
         }
 
@@ -205,7 +205,7 @@ namespace PostcardMaker
                 zoomm.Enabled = true;
                 rotatel.Enabled = true;
                 rotater.Enabled = true;
-                ZommFactor = 0;
+                ZoomFactor = 0;
                 Angle = 0;
                 Draw_Screen();
                 G.Dispose();
@@ -216,22 +216,22 @@ namespace PostcardMaker
         {
             if (capmode == 1)
             {
-                MessageBox.Show(Langue[46, Lf]);
+                MessageBox.Show(Langue[46, LanguageIndex]);
                 return;
             }
             create_text();
-            Draw_Screen2();
+            Draw_Selection();
         }
 
         private void TextMessage_Enter(object sender, EventArgs e)
         {
             if (capmode == 1)
             {
-                MessageBox.Show(Langue[46, Lf]);
+                MessageBox.Show(Langue[46, LanguageIndex]);
                 return;
             }
             create_text();
-            Draw_Screen2();
+            Draw_Selection();
         }
 
         private void ScreenBox_MouseMove(object sender, MouseEventArgs e)
@@ -245,7 +245,7 @@ namespace PostcardMaker
                 {
                     ECard[ECardN].XCur = IncrX;
                     ECard[ECardN].YCur = IncrY;
-                    Draw_Screen2();
+                    Draw_Selection();
                 }
             }
         }
@@ -271,7 +271,7 @@ namespace PostcardMaker
             if (ECard[ECardN].CurrentSel != null && e.Button.ToString() == "Left" && EraseMode == 0)
             {
                 AddUndoRedo(null, "ADD", 1);
-                obf = 1;
+                ObjectAdded = 1;
                 ECard[ECardN].ObjList.Add(new Objects(ECard[ECardN].XCur, ECard[ECardN].YCur, ECard[ECardN].CurrentSel));
             }
             else
@@ -292,7 +292,7 @@ namespace PostcardMaker
                     {
                         AddUndoRedo(ECard[ECardN].Background, "DELF", 2);
                         ECard[ECardN].Background = null;
-                        BNUM = -1;
+                        BackgroundNum = -1;
                     }
                     else
                     {
@@ -341,7 +341,7 @@ namespace PostcardMaker
                 ECard[ECardN].ObjList.Add(new Objects(ECard[ECardN].XCur, ECard[ECardN].YCur, ECard[ECardN].CurrentSel));
                 Draw_Screen();
             }
-            Draw_Screen2();
+            Draw_Selection();
         }
 
         private void aboutPostcardMakerToolStripMenuItem_Click(object sender, EventArgs e)
@@ -462,9 +462,9 @@ namespace PostcardMaker
 
         private void ClearButton_Click(object sender, EventArgs e)
         {
-            BNUM = -1;
+            BackgroundNum = -1;
+            undoToolStripMenuItem.Enabled = false;
             redoToolStripMenuItem.Enabled = false;
-            redoToolStripMenuItem1.Enabled = false;
             UndoRedoInd[ECardN] = -1;
             _UndoRedo[ECardN].Clear();
             ECard[ECardN].Background = null;
@@ -483,13 +483,13 @@ namespace PostcardMaker
             Draw_Screen();
         }
 
-        private void redoToolStripMenuItem_Click(object sender, EventArgs e)
+        private void undoToolStripMenuItem_Click(object sender, EventArgs e)
         {
             DoUndo();
             Draw_Screen();
         }
 
-        private void redoToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void redoToolStripMenuItem_Click(object sender, EventArgs e)
         {
             DoRedo();
             Draw_Screen();
@@ -732,7 +732,7 @@ namespace PostcardMaker
             françaisToolStripMenuItem.Checked = false;
             日本語ToolStripMenuItem.Checked = false;
             italianoToolStripMenuItem.Checked = true;
-            Lf = 3;
+            LanguageIndex = 3;
             change_language(label1, 0, 0); // Fond d'écran
             change_language(label2, 60, 1); // Couleur
             change_language(label3, 61, 1); // Matières
@@ -763,8 +763,8 @@ namespace PostcardMaker
             Menuchange_language(invertToolStripMenuItem, 91);
             Menuchange_language(timeWarpToolStripMenuItem, 92);
             Menuchange_language(waterToolStripMenuItem, 93);
-            Menuchange_language(redoToolStripMenuItem, 57);
-            Menuchange_language(redoToolStripMenuItem1, 58);
+            Menuchange_language(undoToolStripMenuItem, 57);
+            Menuchange_language(redoToolStripMenuItem, 58);
             Menuchange_language(editToolStripMenuItem, 59);
             Menuchange_language(filtersToolStripMenuItem, 51);
             Menuchange_language(sendAsToolStripMenuItem, 116);
@@ -793,10 +793,10 @@ namespace PostcardMaker
 
         private void button6_Click(object sender, EventArgs e)
         {
-            sepN++;
-            if (sepN >= List_Separator.Count)
+            SeparatorIndex++;
+            if (SeparatorIndex >= List_Separator.Count)
             {
-                sepN = 0;
+                SeparatorIndex = 0;
             }
             Draw_Screen();
         }
@@ -859,7 +859,7 @@ namespace PostcardMaker
 
         private void CategoryBox_SelectedValueChanged(object sender, EventArgs e)
         {
-            Object_Indice = 0;
+            Object_Page = 0;
 
             switch (CategoryBox.SelectedIndex)
             {

@@ -17,31 +17,31 @@ namespace PostcardMaker
 		#region Code Custom
 
 		/// <summary>
-		/// b4 encodes the objects-mode toggle: 0 idle, 1 hover, 2 pressed, 3 on, 4 hover while on,
-		/// 5 pressed while on. Each state has its own image and offset.
+		/// ButtonP4State encodes the objects-mode toggle: 0 idle, 1 hover, 2 pressed, 3 on, 4 hover
+		/// while on, 5 pressed while on. Each state has its own image and offset.
 		/// </summary>
 		private void ButtonP4_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
-			Graphics e1 = e.Graphics;
-			switch (b4)
+			Graphics gr = e.Graphics;
+			switch (ButtonP4State)
 			{
 				case 1:
-					e1.DrawImage(Button4[0], 0, 0, 50, 47);
+					gr.DrawImage(Button4[0], 0, 0, 50, 47);
 					break;
 				case 2:
-					e1.DrawImage(Button4[1], -1, 0, 51, 47);
+					gr.DrawImage(Button4[1], -1, 0, 51, 47);
 					break;
 				case 3:
-					e1.DrawImage(Button4[2], 0, 3, 49, 44);
+					gr.DrawImage(Button4[2], 0, 3, 49, 44);
 					break;
 				case 4:
-					e1.DrawImage(Button4[3], 0, 3, 49, 44);
+					gr.DrawImage(Button4[3], 0, 3, 49, 44);
 					break;
 				case 5:
-					e1.DrawImage(Button4[4], 0, 3, 48, 44);
+					gr.DrawImage(Button4[4], 0, 3, 48, 44);
 					break;
 				default:
-					e1.DrawImage(Button4[5], -1, 0, 50, 47);
+					gr.DrawImage(Button4[5], -1, 0, 50, 47);
 					break;
 
 			}
@@ -49,73 +49,74 @@ namespace PostcardMaker
 
 		private void ButtonP4_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			if (b4 == 0) b4 = 1;
+			if (ButtonP4State == 0) ButtonP4State = 1;
 			else
-				if (b4 == 3) b4 = 4;
+				if (ButtonP4State == 3) ButtonP4State = 4;
 			ButtonP4.Invalidate();
 		}
 
 		private void ButtonP4_MouseLeave(object sender, System.EventArgs e)
 		{
-			if (b4 == 1 || b4 == 2) b4 = 0;
-			if (b4 == 4 || b4 == 5) b4 = 3;
+			if (ButtonP4State == 1 || ButtonP4State == 2) ButtonP4State = 0;
+			if (ButtonP4State == 4 || ButtonP4State == 5) ButtonP4State = 3;
 			ButtonP4.Invalidate();
 		}
 
 		private void ButtonP4_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			// The toggle only reacts while the front side is being edited (Mode2 == 0). Otherwise
-			// the user gets a message.
-			if (Mode2 == 0)
+			// The toggle only reacts while the front side is being edited (SideMode == 0).
+			// Otherwise the user gets a message.
+			if (SideMode == 0)
 			{
-				if (b4 < 2) b4 = 2;
+				if (ButtonP4State < 2) ButtonP4State = 2;
 				else
-					if (b4 >= 3) b4 = 5;
+					if (ButtonP4State >= 3) ButtonP4State = 5;
 				ButtonP4.Invalidate();
 			}
 			else
 			{
-				MessageBox.Show(Langue[97, Lf]);
+				MessageBox.Show(Langue[97, LanguageIndex]);
 			}
 		}
 
 		private void ButtonP4_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			// Release flips the toggle. From off (b4 < 3) it enters objects mode (Mode 1). From on
-			// it returns to backgrounds (Mode 0) and clears the category box.
-			if (b4 < 3)
+			// Release flips the toggle. From off (ButtonP4State < 3) it enters objects mode
+			// (PanelMode 1). From on it returns to backgrounds (PanelMode 0) and clears the
+			// category box.
+			if (ButtonP4State < 3)
 			{
 				CategoryBox.Enabled = true;
-				Mode = 1;
+				PanelMode = 1;
 				Object_Panel.Invalidate();
-				b4 = 3;
+				ButtonP4State = 3;
 			}
 			else
-				if (b4 >= 3)
+				if (ButtonP4State >= 3)
 				{
 					CategoryBox.Enabled = false;
 					CategoryBox.Text = "";
-					Mode = 0;
+					PanelMode = 0;
 					Object_Panel.Invalidate();
-					b4 = 0;
+					ButtonP4State = 0;
 				}
 
 		}
 
 		private void Button2P_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
-			Graphics e1 = e.Graphics;
+			Graphics gr = e.Graphics;
 
-			switch (b2)
+			switch (Button2PState)
 			{
 				case 1:
-					e1.DrawImage(Button2[0], -1, 0, 52, 47);
+					gr.DrawImage(Button2[0], -1, 0, 52, 47);
 					break;
 				case 2:
-					e1.DrawImage(Button2[1], -2, 0, 53, 47);
+					gr.DrawImage(Button2[1], -2, 0, 53, 47);
 					break;
 				default:
-					e1.DrawImage(Button2[2], -2, 0, 52, 47);
+					gr.DrawImage(Button2[2], -2, 0, 52, 47);
 					break;
 
 			}
@@ -123,109 +124,109 @@ namespace PostcardMaker
 
 		private void Button2P_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			if (b2 == 0) b2 = 1;
+			if (Button2PState == 0) Button2PState = 1;
 			Button2P.Invalidate();
 		}
 
 		private void Button2P_MouseLeave(object sender, System.EventArgs e)
 		{
-			b2 = 0;
+			Button2PState = 0;
 			Button2P.Invalidate();
 		}
 
 		private void Button2P_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 
-			if (Background_Indice > 0 && Mode == 0)
+			if (Background_Page > 0 && PanelMode == 0)
 			{
-				Background_Indice--;
+				Background_Page--;
 				Object_Panel.Invalidate();
 			}
 			else
 			{
-				if (Object_Indice > 0 && Mode == 1)
+				if (Object_Page > 0 && PanelMode == 1)
 				{
-					Object_Indice--;
+					Object_Page--;
 					Object_Panel.Invalidate();
 				}
 			}
 
 			// Background pages are reloaded from disk into List_Background after every page
 			// change. The loop stops early on a short last page.
-			if (Mode == 0)
+			if (PanelMode == 0)
 			{
 				List_Background.Clear();
-				for (int i = Background_Indice * 8; i < Background_Indice * 8 + 8; i++)
+				for (int i = Background_Page * 8; i < Background_Page * 8 + 8; i++)
 				{
 					if (i >= bg_list.Length) { break; }
 					List_Background.Add(Bitmap.FromFile(bg_list[i]));
 				}
 			}
-			b2 = 0;
+			Button2PState = 0;
 		}
 
 		private void Button2P_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			b2 = 2;
+			Button2PState = 2;
 			Button2P.Invalidate();
 		}
 
 		private void Button3P_MouseLeave(object sender, System.EventArgs e)
 		{
-			b3 = 0;
+			Button3PState = 0;
 			Button3P.Invalidate();
 		}
 
 		private void Button3P_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			if (Background_Indice < ((bg_list.Length - 1) / 8) && Mode == 0)
+			if (Background_Page < ((bg_list.Length - 1) / 8) && PanelMode == 0)
 			{
-				Background_Indice++;
+				Background_Page++;
 				Object_Panel.Invalidate();
 			}
 			else
 			{
 				// Paging forward needs the next page to start inside the list. Example: with 48
 				// objects, page 1 covers 24..47, and 48 < 48 fails, so the index stays at 1.
-				if (Object_Indice < (List_Object.Count / 24) && Mode == 1 && Object_Indice * 24 + 24 < List_Object.Count)
+				if (Object_Page < (List_Object.Count / 24) && PanelMode == 1 && Object_Page * 24 + 24 < List_Object.Count)
 				{
-					Object_Indice++;
+					Object_Page++;
 					Object_Panel.Invalidate();
 				}
 			}
 
-			if (Mode == 0)
+			if (PanelMode == 0)
 			{
 				List_Background.Clear();
-				for (int i = Background_Indice * 8; i < Background_Indice * 8 + 8; i++)
+				for (int i = Background_Page * 8; i < Background_Page * 8 + 8; i++)
 				{
 					if (i >= bg_list.Length) { break; }
 					List_Background.Add(Bitmap.FromFile(bg_list[i]));
 				}
 			}
-			b3 = 0;
+			Button3PState = 0;
 		}
 
 		private void Button3P_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			b3 = 2;
+			Button3PState = 2;
 			Button3P.Invalidate();
 		}
 
 		private void Button3P_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
-			Graphics e1 = e.Graphics;
+			Graphics gr = e.Graphics;
 
-			switch (b3)
+			switch (Button3PState)
 			{
 				case 1:
-					e1.DrawImage(Button3[0], -1, 1, 52, 46);
+					gr.DrawImage(Button3[0], -1, 1, 52, 46);
 					break;
 				case 2:
-					e1.DrawImage(Button3[1], -1, 0, 52, 47);
+					gr.DrawImage(Button3[1], -1, 0, 52, 47);
 					break;
 				default:
-					e1.DrawImage(Button3[2], -2, 0, 53, 47);
+					gr.DrawImage(Button3[2], -2, 0, 53, 47);
 					break;
 
 			}
@@ -234,7 +235,7 @@ namespace PostcardMaker
 
 		private void Button3P_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			if (b3 == 0) b3 = 1;
+			if (Button3PState == 0) Button3PState = 1;
 			Button3P.Invalidate();
 		}
 
@@ -245,7 +246,7 @@ namespace PostcardMaker
 
 			if (EraseMode == 1)
 			{
-				MessageBox.Show(Langue[53, Lf]);
+				MessageBox.Show(Langue[53, LanguageIndex]);
 			}
 			else
 			{
@@ -255,14 +256,14 @@ namespace PostcardMaker
 				int bgnum = 0;
 				int bgnum2 = 0;
 
-				if (Mode == 0 && EraseMode == 0)
+				if (PanelMode == 0 && EraseMode == 0)
 				{
 					// Background thumbnails sit on a 2-column grid of 105x80 cells. Example: a
 					// click at (120,170) gives column 1 and row 2, so slot 5 on the page. On page
 					// 1 that becomes overall index 13 (bgnum2).
 					itemnum = posx / 105;
 					bgnum = posy / 80;
-					bgnum2 = itemnum + bgnum * 2 + 8 * Background_Indice;
+					bgnum2 = itemnum + bgnum * 2 + 8 * Background_Page;
 					// bgnum indexes List_Background, which holds only the current page of up to 8
 					// images. bgnum2 is the index across all of bg_list.
 					bgnum = itemnum + bgnum * 2;
@@ -273,10 +274,10 @@ namespace PostcardMaker
 
                         // The undo entry is recorded before the background is replaced. It keeps
                         // the old image and both the previous and the new overall index.
-                        AddUndoRedo(ECard[ECardN].Background, "ADDF|" + BNUM.ToString() + "|" + bgnum2.ToString(), 2);
+                        AddUndoRedo(ECard[ECardN].Background, "ADDF|" + BackgroundNum.ToString() + "|" + bgnum2.ToString(), 2);
 
                         ECard[ECardN].Background = (Bitmap)List_Background[bgnum];
-						BNUM = bgnum2;
+						BackgroundNum = bgnum2;
 					}
 
 					Draw_Screen();
@@ -284,11 +285,11 @@ namespace PostcardMaker
 				}
 				else
 
-					if (Mode == 1 && EraseMode == 0)
+					if (PanelMode == 1 && EraseMode == 0)
 					{
 						if (capmode == 1)
 						{
-							MessageBox.Show(Langue[46, Lf]);
+							MessageBox.Show(Langue[46, LanguageIndex]);
 							return;
 						}
 
@@ -299,9 +300,9 @@ namespace PostcardMaker
 						bgnum = posy / 60;
 						bgnum = itemnum + bgnum * 4;
 
-						if (List_Object.Count > (Object_Indice * 24 + bgnum))
+						if (List_Object.Count > (Object_Page * 24 + bgnum))
 						{
-							ECard[ECardN].CurrentSel = (Bitmap)List_Object[Object_Indice * 24 + bgnum];
+							ECard[ECardN].CurrentSel = (Bitmap)List_Object[Object_Page * 24 + bgnum];
 							zoomp.Enabled = true;
 							zoomm.Enabled = true;
 							rotatel.Enabled = true;
@@ -309,12 +310,12 @@ namespace PostcardMaker
 							// A newly picked object starts unzoomed, unrotated and at the origin.
 							// SaveBmp keeps the untransformed original, which every zoom and
 							// rotate is rebuilt from.
-							ZommFactor = 0;
+							ZoomFactor = 0;
 							Angle = 0;
 							SaveBmp = ECard[ECardN].CurrentSel;
 							ECard[ECardN].XCur = 0;
 							ECard[ECardN].YCur = 0;
-							Draw_Screen2();
+							Draw_Selection();
 						}
 					}
 			}
@@ -362,9 +363,9 @@ namespace PostcardMaker
 		}
 
 		/// <summary>
-		/// Renders the front side (ECard[0]) in the same layer order as the back. When shareA2 is
-		/// set, the selected separator is drawn first, centred, so the backgrounds and objects are
-		/// painted over it.
+		/// Renders the front side (ECard[0]) in the same layer order as the back. When ShowSeparator
+		/// is set, the selected separator is drawn first, centred, so the backgrounds and objects
+		/// are painted over it.
 		/// </summary>
 		public Bitmap CreateEcardFront()
 		{
@@ -382,9 +383,9 @@ namespace PostcardMaker
 				g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 				g.Clear(ECard[0].BColor);
 
-				if (shareA2)
+				if (ShowSeparator)
 				{
-					Bitmap sep = (Bitmap)List_Separator[sepN];
+					Bitmap sep = (Bitmap)List_Separator[SeparatorIndex];
 					Size s = sep.Size;
 					g.DrawImage(sep, (567 - s.Width) / 2, (378 - s.Height) / 2, s.Width, s.Height);
 				}
@@ -588,10 +589,10 @@ namespace PostcardMaker
             }
             catch (Exception)
             {
-                // On any failure the zoom step is undone: ZommFactor goes back to the value saved
+                // On any failure the zoom step is undone: ZoomFactor goes back to the value saved
                 // before the step, and the current selection is returned unchanged.
                 MessageBox.Show("Impossible to zoom more");
-                ZommFactor = oldZommFactor;
+                ZoomFactor = oldZoomFactor;
                 return ECard[ECardN].CurrentSel;
             }
         }
@@ -609,10 +610,10 @@ namespace PostcardMaker
                     // Undo is recorded with the current background before it is replaced by the
                     // imported file.
                     AddUndoRedo(Bg[ECardN], "EFFECT|FILE|" + openBackground.FileName, 2);
-					// The picture is fitted with create_thumb2 against 567x378. The crop dialog is
+					// The picture is fitted with fit_to_card against 567x378. The crop dialog is
 					// shown only if the result is still larger, but r._b is used in both cases.
 					Bitmap imported = (Bitmap)Bitmap.FromFile(openBackground.FileName);
-					Bg[ECardN] = create_thumb2(imported, 567, 378);
+					Bg[ECardN] = fit_to_card(imported, 567, 378);
 					imported.Dispose();
 					Recadre r = new Recadre(ref Bg[ECardN], this);
 					if (Bg[ECardN].Width > 567 || Bg[ECardN].Height > 378)
@@ -647,7 +648,7 @@ namespace PostcardMaker
                     ECard[ECardN].XCur = 0;
                     ECard[ECardN].YCur = 0;
                     SaveBmp = ECard[ECardN].CurrentSel;
-                    ZommFactor = 0;
+                    ZoomFactor = 0;
                     Angle = 0;
                     zoomp.Enabled = true;
                     zoomm.Enabled = true;
@@ -711,13 +712,13 @@ namespace PostcardMaker
 
 			if (capmode == 1)
 			{
-				MessageBox.Show(Langue[46, Lf]);
+				MessageBox.Show(Langue[46, LanguageIndex]);
 				return;
 			}
 
 			// For an e-card whose back has not been edited yet, the user is first offered the back
 			// side. Accepting switches to it and stops the upload.
-			if (EditF == 0 && EcardOrPostcard == 1)
+			if (BackEdited == 0 && EcardOrPostcard == 1)
 			{
 				Warning w = new Warning(this, 0);
 				if (w.ShowDialog() == DialogResult.Yes)
@@ -728,7 +729,7 @@ namespace PostcardMaker
 						{
 							radioButton2.Checked = true;
 
-							EditF = 1;
+							BackEdited = 1;
 
                             if (ECard[ECardN].CurrentSel != null)
                             {
@@ -745,14 +746,14 @@ namespace PostcardMaker
 							// Undo is enabled only when the side's index is not -1. Redo is
 							// enabled only while the index is below the last entry.
 							if (UndoRedoInd[ECardN] == -1)
+								undoToolStripMenuItem.Enabled = false;
+							else
+								undoToolStripMenuItem.Enabled = true;
+
+							if (UndoRedoInd[ECardN] >= _UndoRedo[ECardN].Count - 1)
 								redoToolStripMenuItem.Enabled = false;
 							else
 								redoToolStripMenuItem.Enabled = true;
-
-							if (UndoRedoInd[ECardN] >= _UndoRedo[ECardN].Count - 1)
-								redoToolStripMenuItem1.Enabled = false;
-							else
-								redoToolStripMenuItem1.Enabled = true;
 
 							button5.BackColor = ECard[ECardN].BColor;
 							Draw_Screen();
@@ -762,16 +763,17 @@ namespace PostcardMaker
 				}
 			}
 
-			// While obf is 0, accepting the warning opens objects mode and stops the upload.
-			if (obf == 0)
+			// While ObjectAdded is 0, accepting the warning opens objects mode and stops the
+			// upload.
+			if (ObjectAdded == 0)
 			{
 				Warning w = new Warning(this, 1);
 				if (w.ShowDialog() == DialogResult.Yes)
 				{
 
-					Mode = 1;
+					PanelMode = 1;
 
-					b4 = 3;
+					ButtonP4State = 3;
 					ButtonP4.Invalidate();
 					Object_Panel.Invalidate();
 
@@ -806,7 +808,7 @@ namespace PostcardMaker
 			if (radioButton1.Checked == true)
 			{
 
-				Mode2 = 0;
+				SideMode = 0;
 				if (DevicesN > 0)
 				{
 					Start.Enabled = true;
@@ -827,14 +829,14 @@ namespace PostcardMaker
 				ECardN = 0;
 
 				if (UndoRedoInd[ECardN] == -1)
+					undoToolStripMenuItem.Enabled = false;
+				else
+					undoToolStripMenuItem.Enabled = true;
+
+				if (UndoRedoInd[ECardN] >= _UndoRedo[ECardN].Count - 1)
 					redoToolStripMenuItem.Enabled = false;
 				else
 					redoToolStripMenuItem.Enabled = true;
-
-				if (UndoRedoInd[ECardN] >= _UndoRedo[ECardN].Count - 1)
-					redoToolStripMenuItem1.Enabled = false;
-				else
-					redoToolStripMenuItem1.Enabled = true;
 
 				button5.BackColor = ECard[ECardN].BColor;
 				Draw_Screen();
@@ -849,24 +851,24 @@ namespace PostcardMaker
 				// setting radioButton1 runs its handler, which switches back to the front.
 				if (capmode == 1)
 				{
-					MessageBox.Show(Langue[46, Lf]);
+					MessageBox.Show(Langue[46, LanguageIndex]);
 					radioButton2.Checked = false;
 					radioButton1.Checked = true;
 					return;
 				}
 
-				Mode2 = 1;
+				SideMode = 1;
 				importImageAsBackgroundToolStripMenuItem.Enabled = false;
 				ByeLabel();
 
 				Start.Enabled = false;
 
-				Mode = 1;
+				PanelMode = 1;
 
 				Object_Panel.Invalidate();
-				b4 = 3;
+				ButtonP4State = 3;
 				ButtonP4.Refresh();
-				EditF = 1;
+				BackEdited = 1;
 
                 if (ECard[ECardN].CurrentSel!=null)
                 {
@@ -881,14 +883,14 @@ namespace PostcardMaker
 				ECardN = 1;
 
 				if (UndoRedoInd[ECardN] == -1)
+					undoToolStripMenuItem.Enabled = false;
+				else
+					undoToolStripMenuItem.Enabled = true;
+
+				if (UndoRedoInd[ECardN] >= _UndoRedo[ECardN].Count - 1)
 					redoToolStripMenuItem.Enabled = false;
 				else
 					redoToolStripMenuItem.Enabled = true;
-
-				if (UndoRedoInd[ECardN] >= _UndoRedo[ECardN].Count - 1)
-					redoToolStripMenuItem1.Enabled = false;
-				else
-					redoToolStripMenuItem1.Enabled = true;
 
 				button5.BackColor = ECard[ECardN].BColor;
 				Draw_Screen();
@@ -902,12 +904,12 @@ namespace PostcardMaker
             ECard[ECardN].XCur = (ScreenBox.Width - ECard[ECardN].CurrentSel.Width) / 2;
             ECard[ECardN].YCur = (ScreenBox.Height - ECard[ECardN].CurrentSel.Height) / 2;
             
-            oldZommFactor = ZommFactor;
-            ZommFactor++;
+            oldZoomFactor = ZoomFactor;
+            ZoomFactor++;
 
             // Zoom level 0 means the original size, so the selection is rebuilt from SaveBmp. It
             // is rotated only when an angle is set.
-            if (ZommFactor != 0)
+            if (ZoomFactor != 0)
             {
                 Zoom();
             }
@@ -924,7 +926,7 @@ namespace PostcardMaker
                 }
             }
             
-            Draw_Screen2();
+            Draw_Selection();
 		}
 
 		private void zoomm_Click(object sender, System.EventArgs e)
@@ -932,10 +934,10 @@ namespace PostcardMaker
             ECard[ECardN].XCur = (ScreenBox.Width - ECard[ECardN].CurrentSel.Width) / 2;
             ECard[ECardN].YCur = (ScreenBox.Height - ECard[ECardN].CurrentSel.Height) / 2;
             
-            oldZommFactor = ZommFactor;
-            ZommFactor--;
+            oldZoomFactor = ZoomFactor;
+            ZoomFactor--;
 
-			if (ZommFactor != 0)
+			if (ZoomFactor != 0)
 			{
 				Zoom();
 			}
@@ -952,7 +954,7 @@ namespace PostcardMaker
                 }
 			}
 
-			Draw_Screen2();
+			Draw_Selection();
 		}
 
 		private void rotatel_Click(object sender, System.EventArgs e)
@@ -960,7 +962,7 @@ namespace PostcardMaker
 
 			// Rotation always starts from the zoomed copy or from SaveBmp, never from the previous
 			// rotated bitmap. Steps are 5 degrees, so errors do not build up.
-			if (ZommFactor != 0)
+			if (ZoomFactor != 0)
 			{
 				Zoom();
 			}
@@ -983,13 +985,13 @@ namespace PostcardMaker
 			{
 				Zoom();
 			}
-			Draw_Screen2();
+			Draw_Selection();
 
 		}
 
 		private void rotater_Click(object sender, System.EventArgs e)
 		{
-			if (ZommFactor != 0)
+			if (ZoomFactor != 0)
 			{
 				Zoom();
 			}
@@ -1011,7 +1013,7 @@ namespace PostcardMaker
 			{
 				Zoom();
 			}
-			Draw_Screen2();
+			Draw_Selection();
 
 		}
 
@@ -1022,7 +1024,7 @@ namespace PostcardMaker
 
 		void Menuchange_language(ToolStripMenuItem c, int i)
 		{
-			c.Text = Langue[i, Lf];
+			c.Text = Langue[i, LanguageIndex];
 		}
 
 		public void change_language(Control c, int i, int f)
@@ -1033,7 +1035,7 @@ namespace PostcardMaker
 			oldx = c.Size.Width;
 			Size s = c.Size;
 			int h = s.Height;
-			c.Text = Langue[i, Lf];
+			c.Text = Langue[i, LanguageIndex];
 			newx = c.Size.Width;
 			if (f == 0)
 			{
@@ -1057,7 +1059,7 @@ namespace PostcardMaker
 			françaisToolStripMenuItem.Checked = false;
 			日本語ToolStripMenuItem.Checked = false;
 			italianoToolStripMenuItem.Checked = false;
-			Lf = 0;
+			LanguageIndex = 0;
 			change_language(label1, 0, 0);
 			change_language(label2, 60, 1);
 			change_language(label3, 61, 1);
@@ -1079,8 +1081,8 @@ namespace PostcardMaker
 			Menuchange_language(invertToolStripMenuItem, 91);
 			Menuchange_language(timeWarpToolStripMenuItem, 92);
 			Menuchange_language(waterToolStripMenuItem, 93);
-			Menuchange_language(redoToolStripMenuItem, 57);
-			Menuchange_language(redoToolStripMenuItem1, 58);
+			Menuchange_language(undoToolStripMenuItem, 57);
+			Menuchange_language(redoToolStripMenuItem, 58);
 			Menuchange_language(editToolStripMenuItem, 59);
 			Menuchange_language(filtersToolStripMenuItem, 51);
 			Menuchange_language(sendAsToolStripMenuItem, 116);
@@ -1110,23 +1112,23 @@ namespace PostcardMaker
 		private void changeCombo()
 		{
 			CategoryBox.Items.Clear();
-			CategoryBox.Items.Add(Langue[132, Lf]);
-			CategoryBox.Items.Add(Langue[133, Lf]);
-			CategoryBox.Items.Add(Langue[134, Lf]);
-			CategoryBox.Items.Add(Langue[135, Lf]);
-			CategoryBox.Items.Add(Langue[136, Lf]);
-			CategoryBox.Items.Add(Langue[137, Lf]);
+			CategoryBox.Items.Add(Langue[132, LanguageIndex]);
+			CategoryBox.Items.Add(Langue[133, LanguageIndex]);
+			CategoryBox.Items.Add(Langue[134, LanguageIndex]);
+			CategoryBox.Items.Add(Langue[135, LanguageIndex]);
+			CategoryBox.Items.Add(Langue[136, LanguageIndex]);
+			CategoryBox.Items.Add(Langue[137, LanguageIndex]);
 			CategoryBox.Items.Add("Halloween");
-			CategoryBox.Items.Add(Langue[138, Lf]);
-			CategoryBox.Items.Add(Langue[139, Lf]);
-			CategoryBox.Items.Add(Langue[140, Lf]);
-			CategoryBox.Items.Add(Langue[141, Lf]);
+			CategoryBox.Items.Add(Langue[138, LanguageIndex]);
+			CategoryBox.Items.Add(Langue[139, LanguageIndex]);
+			CategoryBox.Items.Add(Langue[140, LanguageIndex]);
+			CategoryBox.Items.Add(Langue[141, LanguageIndex]);
 			// The category order is fixed by position, so the string indices are not sequential.
 			// "Halloween" is the same in every language.
-			CategoryBox.Items.Add(Langue[145, Lf]);
-			CategoryBox.Items.Add(Langue[143, Lf]);
-			CategoryBox.Items.Add(Langue[144, Lf]);
-			CategoryBox.Items.Add(Langue[142, Lf]);
+			CategoryBox.Items.Add(Langue[145, LanguageIndex]);
+			CategoryBox.Items.Add(Langue[143, LanguageIndex]);
+			CategoryBox.Items.Add(Langue[144, LanguageIndex]);
+			CategoryBox.Items.Add(Langue[142, LanguageIndex]);
 			CategoryBox.SelectedIndex = 0;
 		}
 

@@ -56,7 +56,7 @@ namespace PostcardMaker
         /// <summary>
         /// -1 until a button is selected.
         /// </summary>
-        int BNUM = -1;
+        int BackgroundNum = -1;
 
         /// <summary>
         /// One undo/redo history per card side, created in the constructor before any editing can
@@ -640,21 +640,21 @@ namespace PostcardMaker
 
                     }
 
-                    // The Choice dialog, constructed with this form, may change Lf, so the
-                    // language is applied again after it closes. 0 is English, 1 French and 2
-                    // Japanese; any other value falls to Italian.
-                    if (Lf == 1)
+                    // The Choice dialog, constructed with this form, may change LanguageIndex, so
+                    // the language is applied again after it closes. 0 is English, 1 French and
+                    // 2 Japanese; any other value falls to Italian.
+                    if (LanguageIndex == 1)
                     {
 
                         françaisToolStripMenuItem_Click(null, null);
 
                     }
-                    else if (Lf == 0)
+                    else if (LanguageIndex == 0)
                     {
 
                         englishToolStripMenuItem_Click(null, null);
                     }
-                    else if (Lf == 2)
+                    else if (LanguageIndex == 2)
                     {
 
                         日本語ToolStripMenuItem_Click(null, null);

@@ -38,7 +38,7 @@ namespace PostcardMaker
         private System.Windows.Forms.Timer PhotoTimer;
         private Bitmap Front;
         private System.Windows.Forms.Panel Object_Panel;
-        public int Lf;
+        public int LanguageIndex;
         private System.Windows.Forms.Panel Button1P;
         private System.Windows.Forms.Panel ButtonP4;
 		private System.Windows.Forms.Panel panel1;
@@ -48,8 +48,8 @@ namespace PostcardMaker
 		private System.Windows.Forms.Panel panel3;
 		private System.Windows.Forms.Panel Button3P;
         private System.Windows.Forms.Panel panel4;
-		private System.Windows.Forms.Panel panelVideo2;
-        private int Mode = 0;
+		private System.Windows.Forms.Panel panelVideo;
+        private int PanelMode = 0;
         private System.Windows.Forms.TextBox TextMessage;
         private System.Windows.Forms.Button Upload;
         private System.Windows.Forms.OpenFileDialog openBackground;
@@ -92,24 +92,24 @@ namespace PostcardMaker
 
         private System.Drawing.Font TheFont;
         private string Language;
-        private int EditF;
+        private int BackEdited;
         private System.Windows.Forms.ToolStripMenuItem filtersToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem grayscaleToolStripMenuItem;
 
         /// <summary>
         /// Zoom starts at 10. Any code that restores zoom should treat 10 as the starting value.
         /// </summary>
-        private int ZommFactor = 10;
-        private int oldZommFactor;
+        private int ZoomFactor = 10;
+        private int oldZoomFactor;
         private System.Drawing.Color TheColor;
 
         private Bitmap SaveBmp;
         private System.Windows.Forms.ToolStripMenuItem paintToolStripMenuItem;
-        private int obf;
+        private int ObjectAdded;
         private System.Windows.Forms.Button ClearButton;
         private System.Windows.Forms.ToolStripMenuItem editToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem undoToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem redoToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem redoToolStripMenuItem1;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label4;
@@ -129,10 +129,10 @@ namespace PostcardMaker
         private System.Windows.Forms.ToolStripMenuItem postcardToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ecardToolStripMenuItem;
 
-        public bool shareA2 = false;
+        public bool ShowSeparator = false;
         private System.Windows.Forms.ToolStripMenuItem italianoToolStripMenuItem;
         private System.Windows.Forms.WebBrowser webBrowser1;
-        private int sepN;
+        private int SeparatorIndex;
         private System.Windows.Forms.Button Facebookbutton;
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.Windows.Forms.ToolStripMenuItem saveAsToolStripMenuItem;
@@ -142,22 +142,22 @@ namespace PostcardMaker
         /// The page shown in the frames panel starts at 0, the first page; the objects page is set
         /// to 0 by CategoryBox_SelectedValueChanged before it is drawn, and -1 until then.
         /// </summary>
-        private int Background_Indice = 0, Object_Indice = -1;
+        private int Background_Page = 0, Object_Page = -1;
 
         private string[] bg_list;
 		private string[] obj_list;
 		private System.Windows.Forms.ComboBox CategoryBox;
 
-        private int Mode2 = 0;
+        private int SideMode = 0;
 
         private int EraseMode = 0;
 
-        private int b1 = 0;
-        private int b4 = 0;
+        private int Button1PState = 0;
+        private int ButtonP4State = 0;
 
         private int DevicesN;
-        private int b2 = 0;
-        private int b3 = 0;
+        private int Button2PState = 0;
+        private int Button3PState = 0;
 
         #region Code généré par le Concepteur Windows Form
 

@@ -50,11 +50,11 @@ namespace PostcardMaker
             // rather than overwritten.
             if (_refM.EcardOrPostcard == 1)
             {
-                label1.Text += " " + _refM.Langue[117, _refM.Lf] + "?";
+                label1.Text += " " + _refM.Langue[117, _refM.LanguageIndex] + "?";
             }
             else
             {
-                label1.Text += " " + _refM.Langue[30, _refM.Lf] + "?";
+                label1.Text += " " + _refM.Langue[30, _refM.LanguageIndex] + "?";
             }
 
             pictureBox1.Refresh();

@@ -34,37 +34,37 @@ namespace PostcardMaker
             if (f == 1)
             {
                 _refM.CreateEcard(1);
-                title.Text = _refM.Langue[104, _refM.Lf];
-                sendB.Text = _refM.Langue[126, _refM.Lf];
+                title.Text = _refM.Langue[104, _refM.LanguageIndex];
+                sendB.Text = _refM.Langue[126, _refM.LanguageIndex];
                 sendB.Click += new EventHandler(facebookB_Click);
                 return;
             }
             sendB.Click += new EventHandler(sendB_Click);
-            status.Text = _refM.Langue[33, _refM.Lf];
+            status.Text = _refM.Langue[33, _refM.LanguageIndex];
             int y = 40;
             if (_postcard)
             {
-                title.Text = _refM.Langue[37, _refM.Lf];
-                sendB.Text = _refM.Langue[32, _refM.Lf];
+                title.Text = _refM.Langue[37, _refM.LanguageIndex];
+                sendB.Text = _refM.Langue[32, _refM.LanguageIndex];
                 fields = new TextBox[PostcardTexts.Length];
                 for (int i = 0; i < fields.Length; i++)
                 {
-                    fields[i] = AddField(_refM.Langue[PostcardTexts[i], _refM.Lf], y, false);
-                    if (PostcardRequired[i]) AddLabel(_refM.Langue[65, _refM.Lf], 510, y + 3, 100);
+                    fields[i] = AddField(_refM.Langue[PostcardTexts[i], _refM.LanguageIndex], y, false);
+                    if (PostcardRequired[i]) AddLabel(_refM.Langue[65, _refM.LanguageIndex], 510, y + 3, 100);
                     y += 26;
                 }
-                AddLabel(_refM.Langue[34, _refM.Lf], 12, y, 600);
+                AddLabel(_refM.Langue[34, _refM.LanguageIndex], 12, y, 600);
                 y += 22;
             }
             else
             {
-                title.Text = _refM.Langue[30, _refM.Lf];
-                sendB.Text = _refM.Langue[73, _refM.Lf];
+                title.Text = _refM.Langue[30, _refM.LanguageIndex];
+                sendB.Text = _refM.Langue[73, _refM.LanguageIndex];
                 fields = new TextBox[4];
-                fields[0] = AddField("From: " + _refM.Langue[29, _refM.Lf], y, false);
-                fields[1] = AddField("To: " + _refM.Langue[29, _refM.Lf], y + 26, false);
-                fields[2] = AddField(_refM.Langue[71, _refM.Lf], y + 52, false);
-                fields[3] = AddField(_refM.Langue[72, _refM.Lf], y + 78, true);
+                fields[0] = AddField("From: " + _refM.Langue[29, _refM.LanguageIndex], y, false);
+                fields[1] = AddField("To: " + _refM.Langue[29, _refM.LanguageIndex], y + 26, false);
+                fields[2] = AddField(_refM.Langue[71, _refM.LanguageIndex], y + 52, false);
+                fields[3] = AddField(_refM.Langue[72, _refM.LanguageIndex], y + 78, true);
                 y += 160;
             }
             sendB.Location = new Point(250, y);
@@ -106,12 +106,12 @@ namespace PostcardMaker
             if (_postcard)
             {
                 for (int i = 0; i < fields.Length; i++)
-                    if (PostcardRequired[i] && fields[i].Text.Trim() == "") return _refM.Langue[35, _refM.Lf];
-                if (fields[8].Text.Trim() != "" && !IsEmail(fields[8].Text.Trim())) return _refM.Langue[110, _refM.Lf];
+                    if (PostcardRequired[i] && fields[i].Text.Trim() == "") return _refM.Langue[35, _refM.LanguageIndex];
+                if (fields[8].Text.Trim() != "" && !IsEmail(fields[8].Text.Trim())) return _refM.Langue[110, _refM.LanguageIndex];
                 return null;
             }
-            if (fields[0].Text.Trim() == "" || fields[1].Text.Trim() == "") return _refM.Langue[83, _refM.Lf];
-            if (!IsEmail(fields[0].Text.Trim()) || !IsEmail(fields[1].Text.Trim())) return _refM.Langue[110, _refM.Lf];
+            if (fields[0].Text.Trim() == "" || fields[1].Text.Trim() == "") return _refM.Langue[83, _refM.LanguageIndex];
+            if (!IsEmail(fields[0].Text.Trim()) || !IsEmail(fields[1].Text.Trim())) return _refM.Langue[110, _refM.LanguageIndex];
             return null;
         }
 
@@ -120,10 +120,10 @@ namespace PostcardMaker
             string error = Check();
             if (error != null)
             {
-                status.Text = _refM.Langue[33, _refM.Lf] + " " + error;
+                status.Text = _refM.Langue[33, _refM.LanguageIndex] + " " + error;
                 return;
             }
-            status.Text = _refM.Langue[33, _refM.Lf] + " " + _refM.Langue[_postcard ? 40 : 75, _refM.Lf];
+            status.Text = _refM.Langue[33, _refM.LanguageIndex] + " " + _refM.Langue[_postcard ? 40 : 75, _refM.LanguageIndex];
             status.Refresh();
 
             string name = _refM.CreateEcard(_postcard ? 0 : 1);
@@ -136,11 +136,11 @@ namespace PostcardMaker
             {
                 Store(Path.GetTempPath() + "tmp.jpg", folder + name + ".jpg");
                 Store(Path.GetTempPath() + "info.txt", folder + name + ".txt");
-                status.Text = _refM.Langue[41, _refM.Lf] + " " + _refM.Langue[_postcard ? 42 : 77, _refM.Lf];
+                status.Text = _refM.Langue[41, _refM.LanguageIndex] + " " + _refM.Langue[_postcard ? 42 : 77, _refM.LanguageIndex];
             }
             catch (Exception)
             {
-                status.Text = _refM.Langue[_postcard ? 43 : 78, _refM.Lf];
+                status.Text = _refM.Langue[_postcard ? 43 : 78, _refM.LanguageIndex];
             }
         }
 

@@ -88,7 +88,7 @@ namespace PostcardMaker.Tests
                 Harness.Mouse(Harness.Get<Panel>(form, "Button3P"), "OnMouseUp", 5, 5);
                 Assert.Equal(frames.Length - 8, Harness.Get<ArrayList>(form, "List_Background").Count);
                 Harness.Mouse(Panel(form), "OnMouseDown", 120, 10);
-                Assert.Equal(9, Harness.Get<int>(form, "BNUM"));
+                Assert.Equal(9, Harness.Get<int>(form, "BackgroundNum"));
                 Assert.NotNull(Side(form, 0).Background);
                 Harness.Mouse(Harness.Get<Panel>(form, "Button2P"), "OnMouseUp", 5, 5);
                 Assert.Equal(8, Harness.Get<ArrayList>(form, "List_Background").Count);
@@ -214,7 +214,7 @@ namespace PostcardMaker.Tests
                 Harness.Mouse(Screen(form), "OnMouseDown", 100, 100);
                 Assert.Null(Bg(form)[0]);
 
-                for (int i = 0; i < 3; i++) Harness.Menu(form, "redoToolStripMenuItem");
+                for (int i = 0; i < 3; i++) Harness.Menu(form, "undoToolStripMenuItem");
                 Assert.Equal(Color.Yellow.ToArgb(), Bg(form)[0].GetPixel(5, 5).ToArgb());
                 Assert.NotNull(Side(form, 0).Background);
                 Assert.Single(Side(form, 0).ObjList);
@@ -228,8 +228,8 @@ namespace PostcardMaker.Tests
             Form1 form = Harness.Start();
             try
             {
-                ToolStripMenuItem undo = Harness.Get<ToolStripMenuItem>(form, "redoToolStripMenuItem");
-                ToolStripMenuItem redo = Harness.Get<ToolStripMenuItem>(form, "redoToolStripMenuItem1");
+                ToolStripMenuItem undo = Harness.Get<ToolStripMenuItem>(form, "undoToolStripMenuItem");
+                ToolStripMenuItem redo = Harness.Get<ToolStripMenuItem>(form, "redoToolStripMenuItem");
                 Assert.False(undo.Enabled);
                 PickObject(form);
                 for (int i = 0; i < 6; i++) Harness.Mouse(Screen(form), "OnMouseDown", 100 + 10 * i, 100);

@@ -56,9 +56,9 @@ namespace PostcardMaker.Tests
                 Color before = Known().GetPixel(100, 50), after = Harness.Get<Bitmap[]>(form, "Bg")[0].GetPixel(100, 50);
                 Assert.Equal(Color.FromArgb(255 - before.R, 255 - before.G, 255 - before.B).ToArgb(), after.ToArgb());
 
-                Harness.Menu(form, "redoToolStripMenuItem");
+                Harness.Menu(form, "undoToolStripMenuItem");
                 Assert.Equal(0, Changed(Known(), Harness.Get<Bitmap[]>(form, "Bg")[0]));
-                Harness.Menu(form, "redoToolStripMenuItem1");
+                Harness.Menu(form, "redoToolStripMenuItem");
                 Assert.Equal(after.ToArgb(), Harness.Get<Bitmap[]>(form, "Bg")[0].GetPixel(100, 50).ToArgb());
             }
             finally { form.Close(); }

@@ -56,7 +56,7 @@ namespace PostcardMaker.Tests
                 AnswerWarning(true, seen);
                 send.PerformClick();
                 Assert.Equal(new[] { "Warning:You didn't make the back of the postcard!", "Warning:You didn't add funny objects." }, seen);
-                Assert.Equal(1, Harness.Get<int>(form, "Mode"));
+                Assert.Equal(1, Harness.Get<int>(form, "PanelMode"));
 
                 seen.Clear();
                 AnswerWarning(false, seen);

@@ -17,7 +17,7 @@ namespace PostcardMaker.Tests
                 Assert.EndsWith("---------- DEMO ----------", form.Text);
                 Assert.Equal(new System.Drawing.Size(567, 378), Harness.Get<PictureBox>(form, "ScreenBox").Size);
                 Assert.Equal(2, form.EcardOrPostcard);
-                Assert.Equal(1, form.Lf);
+                Assert.Equal(1, form.LanguageIndex);
                 Assert.Equal("Envoyer", Harness.Get<Button>(form, "Upload").Text);
                 Assert.False(Harness.Get<RadioButton>(form, "radioButton2").Enabled);
                 Assert.True(Harness.Get<ToolStripMenuItem>(form, "ecardToolStripMenuItem").Checked);
@@ -53,7 +53,7 @@ namespace PostcardMaker.Tests
             try
             {
                 Harness.Menu(form, "italianoToolStripMenuItem");
-                Assert.Equal(3, form.Lf);
+                Assert.Equal(3, form.LanguageIndex);
                 Assert.Equal("Gira a sinistra", Harness.Get<Button>(form, "rotatel").Text);
                 Assert.Equal("Filtro", Harness.Get<ToolStripMenuItem>(form, "filtersToolStripMenuItem").Text);
                 Assert.Equal("Tutto", Harness.Get<ComboBox>(form, "CategoryBox").Items[0]);

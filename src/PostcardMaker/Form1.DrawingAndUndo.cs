@@ -93,33 +93,31 @@ namespace PostcardMaker
 		{
 			try
 			{
-				Image.GetThumbnailImageAbort myCallback = ThumbnailCallback;
-				
 				Verso = (Bitmap)Bitmap.FromFile("media/pattern.png");
 				Bg[1] = Verso;
-				CountDown.Add((Bitmap)Bitmap.FromFile("media/1.png"));
-				CountDown.Add((Bitmap)Bitmap.FromFile("media/2.png"));
-				CountDown.Add((Bitmap)Bitmap.FromFile("media/3.png"));
-				Button1.Add((Bitmap)Bitmap.FromFile("media/1on.png"));
-				Button1.Add((Bitmap)Bitmap.FromFile("media/1p.png"));
-				Button1.Add((Bitmap)Bitmap.FromFile("media/b2_1.png"));
-				Button1.Add((Bitmap)Bitmap.FromFile("media/b2_1on.png"));
-				Button1.Add((Bitmap)Bitmap.FromFile("media/b2_1p.png"));
-				Button1.Add((Bitmap)Bitmap.FromFile("media/1b.png"));
-				Button4.Add((Bitmap)Bitmap.FromFile("media/4on.png"));
-				Button4.Add((Bitmap)Bitmap.FromFile("media/4p.png"));
-				Button4.Add((Bitmap)Bitmap.FromFile("media/b2_2.png"));
-				Button4.Add((Bitmap)Bitmap.FromFile("media/b2_2on.png"));
-				Button4.Add((Bitmap)Bitmap.FromFile("media/b2_2p.png"));
-				Button4.Add((Bitmap)Bitmap.FromFile("media/4b.png"));
-				Button2.Add((Bitmap)Bitmap.FromFile("media/2on.png"));
-				Button2.Add((Bitmap)Bitmap.FromFile("media/2p.png"));
-				Button2.Add((Bitmap)Bitmap.FromFile("media/2b.png"));
-				Button3.Add((Bitmap)Bitmap.FromFile("media/3on.png"));
-				Button3.Add((Bitmap)Bitmap.FromFile("media/3p.png"));
-				Button3.Add((Bitmap)Bitmap.FromFile("media/3b.png"));
+				CountDown.Add(Bitmap.FromFile("media/1.png"));
+				CountDown.Add(Bitmap.FromFile("media/2.png"));
+				CountDown.Add(Bitmap.FromFile("media/3.png"));
+				Button1.Add(Bitmap.FromFile("media/1on.png"));
+				Button1.Add(Bitmap.FromFile("media/1p.png"));
+				Button1.Add(Bitmap.FromFile("media/b2_1.png"));
+				Button1.Add(Bitmap.FromFile("media/b2_1on.png"));
+				Button1.Add(Bitmap.FromFile("media/b2_1p.png"));
+				Button1.Add(Bitmap.FromFile("media/1b.png"));
+				Button4.Add(Bitmap.FromFile("media/4on.png"));
+				Button4.Add(Bitmap.FromFile("media/4p.png"));
+				Button4.Add(Bitmap.FromFile("media/b2_2.png"));
+				Button4.Add(Bitmap.FromFile("media/b2_2on.png"));
+				Button4.Add(Bitmap.FromFile("media/b2_2p.png"));
+				Button4.Add(Bitmap.FromFile("media/4b.png"));
+				Button2.Add(Bitmap.FromFile("media/2on.png"));
+				Button2.Add(Bitmap.FromFile("media/2p.png"));
+				Button2.Add(Bitmap.FromFile("media/2b.png"));
+				Button3.Add(Bitmap.FromFile("media/3on.png"));
+				Button3.Add(Bitmap.FromFile("media/3p.png"));
+				Button3.Add(Bitmap.FromFile("media/3b.png"));
 
-				bg_list = (string[])Directory.GetFiles("media/background");
+				bg_list = Directory.GetFiles("media/background");
 				// At most 8 backgrounds are loaded, matching the 8 slots drawn by
 				// Object_Panel_Paint when PanelMode is 0.
 				for (int i = 0; i <= 7 && i < bg_list.Length; i++)
@@ -130,9 +128,8 @@ namespace PostcardMaker
 
 				obj_list = Directory.GetFiles("media/objects");
 
-				foreach (var u in obj_list)
+				foreach (string f in obj_list)
 				{
-					string f = u;
 					Image im = Image.FromFile(f);
 					AllObjectSource.Add(im);
 					AllObjectSourceThumb.Add(create_thumb((Bitmap)(im), 50, 50));
@@ -165,7 +162,7 @@ namespace PostcardMaker
 						AnniversaireObjectSource.Add(im);
 						AnniversaireObjectSourceThumb.Add(create_thumb((Bitmap)(im), 50, 50));
 					}
-					else if (f.Contains("bague") || f.ToString().Contains("collier") || f.ToString().Contains("boucle"))
+					else if (f.Contains("bague") || f.Contains("collier") || f.Contains("boucle"))
 					{
 						BijouxObjectSource.Add(im);
 						BijouxObjectSourceThumb.Add(create_thumb((Bitmap)(im), 50, 50));
@@ -180,7 +177,7 @@ namespace PostcardMaker
 						CoeurObjectSource.Add(im);
 						CoeurObjectSourceThumb.Add(create_thumb((Bitmap)(im), 50, 50));
 					}
-					else if (f.Contains("haircut") || f.ToString().Contains("moustache"))
+					else if (f.Contains("haircut") || f.Contains("moustache"))
 					{
 						HairObjectSource.Add(im);
 						HairObjectSourceThumb.Add(create_thumb((Bitmap)(im), 50, 50));
@@ -394,7 +391,6 @@ namespace PostcardMaker
 			// Each zoom step adds 10 pixels of width to the unrotated source; e.g. 200 wide at
 			// ZoomFactor 3 becomes 230, and a negative factor shrinks it.
 			int width = img.Width + ZoomFactor * 10;
-			int height = width * img.Height / img.Width;
 			ECard[ECardN].CurrentSel = RedimensionneByWidth(img, width);
 		}
 
@@ -650,11 +646,9 @@ namespace PostcardMaker
 				UndoRedoInd[ECardN] = UndoRedoInd[ECardN] + 1;
 
 				UndoRedo m = (UndoRedo)_UndoRedo[ECardN][UndoRedoInd[ECardN]];
-				var z = new string[1];
-				var argchar = '|';
 				// Orders are '|'-separated; the first field names the action and later fields hold
 				// arguments such as a background index or an effect code.
-				z = m._order.Split(argchar);
+				var z = m._order.Split('|');
 				if ((z[0] == "ADD"))
 				{
 					ECard[ECardN].ObjList.Add(new Objects(m._x, m._y, m._Cur));
@@ -734,9 +728,7 @@ namespace PostcardMaker
 				redoToolStripMenuItem.Enabled = true;
 
 				UndoRedo m = (UndoRedo)_UndoRedo[ECardN][UndoRedoInd[ECardN]];
-				var z = new string[1];
-				var argchar = '|';
-				z = m._order.Split(argchar);
+				var z = m._order.Split('|');
 
 				if ((z[0] == "ADD"))
 				{
@@ -752,7 +744,7 @@ namespace PostcardMaker
 				}
 				else if ((z[0] == "DELF"))
 				{
-					ECard[ECardN].Background = (Bitmap)m._back;
+					ECard[ECardN].Background = m._back;
 					UndoRedoInd[ECardN] -= 1;
 				}
 				else if ((z[0] == "ADDF"))
@@ -885,7 +877,7 @@ namespace PostcardMaker
 					{
 						break;
 					}
-					gr.DrawImage((Bitmap)List_ObjectThumb[i], x, y, 50, 50);
+					gr.DrawImage(List_ObjectThumb[i], x, y, 50, 50);
 					x += 52;
 					//si object1 atteint la largeur du panel
 					if (x > 156)

@@ -545,9 +545,7 @@ namespace PostcardMaker
             {
                 System.Text.UnicodeEncoding objUE = new System.Text.UnicodeEncoding();
                 byte[] key = objUE.GetBytes(sSecretKey);
-                string strfile;
-                strfile = Path;
-                using FileStream fsout = new FileStream(strfile, FileMode.Create);
+                using FileStream fsout = new FileStream(Path, FileMode.Create);
                 RijndaelManaged RMCrypto = new RijndaelManaged();
                 using CryptoStream cs = new CryptoStream(fsout, RMCrypto.CreateEncryptor(key, key), CryptoStreamMode.Write);
                 using FileStream fsin = new FileStream(Path + ".bmp", FileMode.Open);

@@ -332,11 +332,7 @@ namespace PostcardMaker
 			{
 				Bitmap image = null;
 				Graphics g = null;
-				Size sz1 = ScreenBox.Size;
-				int width = sz1.Width;
-				Size sz2 = ScreenBox.Size;
-				int height = sz2.Height;
-				image = new Bitmap(width, height);
+				image = new Bitmap(ScreenBox.Width, ScreenBox.Height);
 				g = Graphics.FromImage(image);
 				g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 				g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
@@ -372,11 +368,7 @@ namespace PostcardMaker
 			{
 				Bitmap image = null;
 				Graphics g = null;
-				Size sz1 = ScreenBox.Size;
-				int width = sz1.Width;
-				Size sz2 = ScreenBox.Size;
-				int height = sz2.Height;
-				image = new Bitmap(width, height);
+				image = new Bitmap(ScreenBox.Width, ScreenBox.Height);
 				g = Graphics.FromImage(image);
 
 				g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
@@ -917,8 +909,7 @@ namespace PostcardMaker
             {
                 if (Angle != 0)
                 {
-                    Bitmap bt = Utilities.RotateImage(SaveBmp, Angle);
-                    ECard[ECardN].CurrentSel = bt;
+                    ECard[ECardN].CurrentSel = Utilities.RotateImage(SaveBmp, Angle);
                 }
                 else
                 {
@@ -945,8 +936,7 @@ namespace PostcardMaker
 			{
                 if (Angle != 0)
                 {
-				    Bitmap bt = Utilities.RotateImage(SaveBmp, Angle);
-				    ECard[ECardN].CurrentSel = bt;
+				    ECard[ECardN].CurrentSel = Utilities.RotateImage(SaveBmp, Angle);
                 }
                 else
                 {
@@ -978,8 +968,7 @@ namespace PostcardMaker
             // At angle 0 the selection is rebuilt by Zoom() alone.
             if (Angle != 0)
 			{
-                Bitmap bt = Utilities.RotateImage(ECard[ECardN].CurrentSel, Angle);
-				ECard[ECardN].CurrentSel = bt;
+                ECard[ECardN].CurrentSel = Utilities.RotateImage(ECard[ECardN].CurrentSel, Angle);
 			}
 			else
 			{
@@ -1006,8 +995,7 @@ namespace PostcardMaker
             Angle += 5;
             if (Angle != 0)
 			{
-                Bitmap bt = Utilities.RotateImage(ECard[ECardN].CurrentSel, Angle);
-				ECard[ECardN].CurrentSel = bt;
+                ECard[ECardN].CurrentSel = Utilities.RotateImage(ECard[ECardN].CurrentSel, Angle);
 			}
 			else
 			{
@@ -1033,8 +1021,6 @@ namespace PostcardMaker
 			posx = c.Location.X;
 			posy = c.Location.Y;
 			oldx = c.Size.Width;
-			Size s = c.Size;
-			int h = s.Height;
 			c.Text = Langue[i, LanguageIndex];
 			newx = c.Size.Width;
 			if (f == 0)

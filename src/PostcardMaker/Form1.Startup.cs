@@ -576,7 +576,7 @@ namespace PostcardMaker
 
                         // Always picks the first video input device; the guard above ensures index
                         // 0 exists.
-                        int videoDeviceIndex = Convert.ToInt32("0");
+                        int videoDeviceIndex = 0;
 
                         // The index is always 0 here, so the null branch is never taken.
                         videoDevice = (videoDeviceIndex >= 0 ? filters.VideoInputDevices[videoDeviceIndex] : null);
@@ -609,67 +609,67 @@ namespace PostcardMaker
                 MessageBox.Show("Video device not supported.\n\n" + ae.Message + "\n\n" + ae.ToString());
             }
 
-                ///////////////////////////////
-                // ECARD OR POSTCARD
-                ///////////////////////////////
-                Choice ch = new Choice(this);
+            ///////////////////////////////
+            // ECARD OR POSTCARD
+            ///////////////////////////////
+            Choice ch = new Choice(this);
 
-                try
+            try
+            {
+
+                // Yes selects a postcard (1) and No an e-card (2); any other result leaves
+                // EcardOrPostcard at its default of 1 and the menu checks unchanged.
+                if (ch.ShowDialog() == DialogResult.Yes)
                 {
 
-                    // Yes selects a postcard (1) and No an e-card (2); any other result leaves
-                    // EcardOrPostcard at its default of 1 and the menu checks unchanged.
-                    if (ch.ShowDialog() == DialogResult.Yes)
-                    {
-
-                        postcardToolStripMenuItem.Checked = true;
-                        ecardToolStripMenuItem.Checked = false;
-                        EcardOrPostcard = 1;
-
-                    }
-                    else if (ch.DialogResult == DialogResult.No)
-                    {
-
-                        postcardToolStripMenuItem.Checked = false;
-                        ecardToolStripMenuItem.Checked = true;
-                        EcardOrPostcard = 2;
-
-                        // An e-card has only a front side, so the control that would switch
-                        // editing to another side is disabled.
-                        radioButton2.Enabled = false;
-
-                    }
-
-                    // The Choice dialog, constructed with this form, may change LanguageIndex, so
-                    // the language is applied again after it closes. 0 is English, 1 French and
-                    // 2 Japanese; any other value falls to Italian.
-                    if (LanguageIndex == 1)
-                    {
-
-                        françaisToolStripMenuItem_Click(null, null);
-
-                    }
-                    else if (LanguageIndex == 0)
-                    {
-
-                        englishToolStripMenuItem_Click(null, null);
-                    }
-                    else if (LanguageIndex == 2)
-                    {
-
-                        日本語ToolStripMenuItem_Click(null, null);
-                    }
-                    else
-                    {
-                        italianoToolStripMenuItem_Click(null, null);
-                    }
+                    postcardToolStripMenuItem.Checked = true;
+                    ecardToolStripMenuItem.Checked = false;
+                    EcardOrPostcard = 1;
 
                 }
-                catch (Exception e)
+                else if (ch.DialogResult == DialogResult.No)
                 {
-                    MessageBox.Show(e.Message);
+
+                    postcardToolStripMenuItem.Checked = false;
+                    ecardToolStripMenuItem.Checked = true;
+                    EcardOrPostcard = 2;
+
+                    // An e-card has only a front side, so the control that would switch
+                    // editing to another side is disabled.
+                    radioButton2.Enabled = false;
+
                 }
-                /// Fin ECARD OR POSTCARD
+
+                // The Choice dialog, constructed with this form, may change LanguageIndex, so
+                // the language is applied again after it closes. 0 is English, 1 French and
+                // 2 Japanese; any other value falls to Italian.
+                if (LanguageIndex == 1)
+                {
+
+                    françaisToolStripMenuItem_Click(null, null);
+
+                }
+                else if (LanguageIndex == 0)
+                {
+
+                    englishToolStripMenuItem_Click(null, null);
+                }
+                else if (LanguageIndex == 2)
+                {
+
+                    日本語ToolStripMenuItem_Click(null, null);
+                }
+                else
+                {
+                    italianoToolStripMenuItem_Click(null, null);
+                }
+
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message);
+            }
+            /// Fin ECARD OR POSTCARD
 
 
         }

@@ -84,11 +84,6 @@ namespace PostcardMaker
 			}
 		}
 
-		public bool ThumbnailCallback()
-		{
-
-			return false;
-		}
 		void load_background()
 		{
 			try
